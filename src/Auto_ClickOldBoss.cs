@@ -1,0 +1,35 @@
+using UnityEngine;
+
+/// <summary>
+/// Presses this object's Button once after 500 frames, about 8.3 seconds at 60 fps.
+/// </summary>
+public class Auto_ClickOldBoss : MonoBehaviour
+{
+    /// <summary>
+    /// Static, so all instances share and reset one counter.
+    /// </summary>
+    public static int tTime;
+
+    // Start is called before the first frame update
+    private void Start()
+    {
+    }
+
+    // Update is called once per frame
+    private void Update()
+    {
+        tTime++;
+        if (tTime == 500)
+            clickButton();
+    }
+
+    private void clickButton()
+    {
+        gameObject.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+    }
+
+    private void OnEnable()
+    {
+        tTime = 0;
+    }
+}
