@@ -8,7 +8,7 @@ using DG.Tweening;
 
 /// <summary>
 /// End screen after the boss falls: shatters the boss into 64 pieces, then shows play time and a
-/// score derived from it, reporting leaderboards only while C_Date.haveShangChuanPaiHang is 0.
+/// score derived from it, reporting leaderboards only while C_Date.Instance.haveShangChuanPaiHang is 0.
 /// </summary>
 public class C_Win : MonoBehaviour
 {
@@ -29,12 +29,11 @@ public class C_Win : MonoBehaviour
 	private long GameDeFen;
 	private long ZuiQiangSoldier;
 	private long armyDPS;
-	public GameCenterManager aNew;
 	void Start()
 	{
 		// When the flag is 0 the pieces are built and fly apart before the end screen; otherwise
 		// the end screen shows at once.
-		if((int)C_Date.haveShangChuanPaiHang == 0){
+		if((int)C_Date.Instance.haveShangChuanPaiHang == 0){
 			firstSet();
 
 			//等2秒播放碎片爆炸移动
@@ -99,16 +98,16 @@ public class C_Win : MonoBehaviour
 	private void showGameEnd(){
 		//加载游戏结束界面上的值
 
-		if((int)C_Date.haveShangChuanPaiHang == 0){
+		if((int)C_Date.Instance.haveShangChuanPaiHang == 0){
 			getPHB();
 
 			//先进行一次存档，排行榜后面的得分非常容易出错
 			C_SaveLoad.toSaveGame();
 		}
-		txt_GameTime.text = C_Date.GameTime.ToString();
+		txt_GameTime.text = C_Date.Instance.GameTime.ToString();
 		// Score is inversely proportional to play time; 3153600 time units score 1000. A GameTime
 		// of 0 divides by zero as a double and then casts to long.
-		GameDeFen = (long)(3153600000.0/(int)C_Date.GameTime);
+		GameDeFen = (long)(3153600000.0/(int)C_Date.Instance.GameTime);
 		txt_DeFen.text = GameDeFen.ToString();
 		img_background_perfab.gameObject.SetActive(true);
 	}
@@ -116,14 +115,14 @@ public class C_Win : MonoBehaviour
 	//上传排行榜
 	private void getPHB()
 	{
-		GameDeFen = (long)(3153600000.0/(int)C_Date.GameTime);	
+		GameDeFen = (long)(3153600000.0/(int)C_Date.Instance.GameTime);	
 		
-		aNew.ReportScore("com.miraLin.daboss.PHBScore",GameDeFen); //分数总排行
+		NakamaManager.Instance.WriteLeaderboardRecordAsync("com.miraLin.daboss.PHBScore",GameDeFen); //分数总排行
 		
-		for( int i = 0 ; i < C_Date.Soldiers.Count ; i++ ){
+		for( int i = 0 ; i < C_Date.Instance.Soldiers.Count ; i++ ){
 			// The clamp below also catches negative results from the cast, replacing them with the
 			// cap.
-			long SoldierD = (long)(C_Date.Soldiers[i].ATK / C_Date.Soldiers[i].AttCD);
+			long SoldierD = (long)(C_Date.Instance.Soldiers[i].ATK / C_Date.Instance.Soldiers[i].AttCD);
 			//防止超出
 			if(SoldierD > 9000000000000000000 || SoldierD < 0){
 				SoldierD = 9000000000000000000;
@@ -140,15 +139,15 @@ public class C_Win : MonoBehaviour
 				ZuiQiangSoldier = SoldierD;
 			}
 		}
-		aNew.ReportScore("com.miraLin.daboss.PHBsoldier",ZuiQiangSoldier); //最大ATK
-		aNew.ReportScore("com.miraLin.daboss.PHBarmy",armyDPS);//sum:atk/cd
+		NakamaManager.Instance.WriteLeaderboardRecordAsync("com.miraLin.daboss.PHBsoldier",ZuiQiangSoldier); //最大ATK
+		NakamaManager.Instance.WriteLeaderboardRecordAsync("com.miraLin.daboss.PHBarmy",armyDPS);//sum:atk/cd
 	}
 	
 	//游戏结束画面点击继续
 	public void reStartGame(){
 		// Counts clears and sets the static flag before loading the main scene so it survives the
 		// scene change.
-		C_Date.TongGuanCiShu++;
+		C_Date.Instance.TongGuanCiShu++;
 		isReStartGame = true;
 		Application.LoadLevel("Scene_Main");
 		

@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 public class DailyGiftItem : MonoBehaviour
 {
+    public enum DailyGiftState { Unclaimed, Claim, Claimed }
     public Image image;
     public Text text;
     public Text dayText;

@@ -37,7 +37,7 @@ public class DuiHuanController : MonoBehaviour
             IApiRpc result = await Singleton<NakamaManager>.Instance.RpcAsync(Singleton<GameDataManager>.Instance.gameName + ".use_exchange_code", payload);
             Debug.Log(result.Payload);
             ExchangeData data = JsonUtility.FromJson<ExchangeData>(result.Payload);
-            NewIAP.Instance.PurchaserSucceed(data.definition_id);
+            IAPController.ProcessPurchase(data.definition_id);
             // Cleared only on success, so a rejected code stays in the field.
             input.text = "";
         }

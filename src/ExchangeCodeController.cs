@@ -3,7 +3,6 @@ using System.Linq;
 using System.Security.Cryptography;
 using UnityEngine;
 using UnityEngine.UI;
-using Lzf;
 
 [Serializable]
 public class ExchangeData{

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Nakama;
 using UnityEngine;
-using UnityEngine.Purchasing.MiniJSON;
 using I2.Loc;
 using UnityEngine.Events;
 using UnityEngine.UI;

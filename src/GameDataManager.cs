@@ -1,7 +1,5 @@
 using I2.Loc;
-using Lzf;
 using Nakama;
-using Stores;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -259,7 +257,7 @@ public class GameDataManager : Singleton<GameDataManager>
         {
             return;
         }
-        IEnumerator<IApiStorageObject> iEnumerator = (await NakamaManager.Instance.Client.ReadStorageObjectsAsync(NakamaManager.Instance.Session, new List<IApiReadStorageObjectId> { new StorageObjectId { Collection = Collection, Key = Key, UserId = NakamaManager.Instance.Session.UserId } })).Objects.GetEnumerator();
+        IEnumerator<IApiStorageObject> iEnumerator = (await NakamaManager.Instance.Client.ReadStorageObjectsAsync(NakamaManager.Instance.Session, new List<IApiReadStorageObjectId> { new StorageObjectId { Collection = Collection, Key = Key, UserId = NakamaManager.Instance.Session.UserId } }.ToArray())).Objects.GetEnumerator();
         if (iEnumerator.MoveNext())
         {
             Debug.Log("ReadDataFromServer=>>>>>>>>>" + iEnumerator.Current.Value);
@@ -283,7 +281,7 @@ public class GameDataManager : Singleton<GameDataManager>
                 Key = Key,
                 Value = json
             }
-        });
+        }.ToArray());
     }
     public bool IsMine(string id)
     {

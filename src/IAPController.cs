@@ -4,12 +4,8 @@ using UnityEngine.Purchasing;
 
 using I2.Loc;
 using UnityEngine.UI;
-using UnityEngine.AI;
 using UnityEngine.SceneManagement;
-using Spine.Unity;
-using Spine;
 using DG.Tweening;
-using Event = Spine.Event;
 
 public class IAPController : MonoBehaviour
 {
@@ -23,6 +19,8 @@ public class IAPController : MonoBehaviour
     // 订阅品ID
     public static string kProductIDSubscription = "subscription";
     
+    public bool isIappay;
+
     public CompleteProject.Purchaser purchaser;
 
     public PayController payController;

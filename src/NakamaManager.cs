@@ -7,6 +7,8 @@ using Nakama;
 using NakamaRuntime;
 #endif
 
+public enum SessionDisConnectType { Logout, OtherDeviceLogin }
+
 public class NakamaManager : Singleton<NakamaManager>
 {
     public const string SessionPrefName = "nakama.session";
@@ -86,7 +88,7 @@ public class NakamaManager : Singleton<NakamaManager>
         {
             _socket.Dispose();
         }
-        _socket = _client.NewSocket();
+        _socket = Nakama.Socket.From(_client);
         _socket.Connected += () =>
         {
             Log("Socket connected.");

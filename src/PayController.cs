@@ -15,12 +15,12 @@ public class PayController : MonoBehaviour
 
     private AndroidJavaObject currentActivity;
 
-    private NewIAP newIap;
+    private IAPController newIap;
     
     // Use this for initialization
     void Start()
     {
-        newIap = this.GetComponent<NewIAP>();
+        newIap = this.GetComponent<IAPController>();
         if (Application.platform == RuntimePlatform.Android)
         {
             bool isChina = newIap.isIappay;
@@ -55,13 +55,13 @@ public class PayController : MonoBehaviour
     {
         consumers = new Consumer[4];
         //第一个礼包
-        consumers[0] = new Consumer(1, "购买100幸运草。", NewIAP.kProductIDConsumable, 6);
+        consumers[0] = new Consumer(1, "购买100幸运草。", IAPController.kProductIDConsumable, 6);
         //第二个礼包
-        consumers[1] = new Consumer(2, "购买200幸运草。(额外赠送30幸运草)", NewIAP.kProductIDConsumable_two, 12);
+        consumers[1] = new Consumer(2, "购买200幸运草。(额外赠送30幸运草)", IAPController.kProductIDConsumable_two, 12);
         //第三个礼包
-        consumers[2] = new Consumer(3, "购买500幸运草。(额外赠送100幸运草)", NewIAP.kProductIDConsumable_three, 30);
+        consumers[2] = new Consumer(3, "购买500幸运草。(额外赠送100幸运草)", IAPController.kProductIDConsumable_three, 30);
         //第四个礼包
-        consumers[3] = new Consumer(4, "购买1000幸运草。(额外赠送300幸运草)", NewIAP.kProductIDConsumable_four, 60);
+        consumers[3] = new Consumer(4, "购买1000幸运草。(额外赠送300幸运草)", IAPController.kProductIDConsumable_four, 60);
     }
 
 

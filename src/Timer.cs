@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using Utils;
 /* 
  * 使用方法很简单，只要调用Timer.Wait(时间, 延迟函数);
  * 
@@ -9,6 +10,8 @@ using System.Collections.Generic;
  *			Debug.Log("此处输入代码");
  *		});
  */
+
+public delegate void TimerHandle();
 
 /// <summary>
 /// 计时器，唤醒.
