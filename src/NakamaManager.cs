@@ -86,7 +86,7 @@ public class NakamaManager : Singleton<NakamaManager>
         Log("createWebSocket======");
         if (_socket != null)
         {
-            _socket.Dispose();
+            _socket.CloseAsync();
         }
         _socket = Nakama.Socket.From(_client);
         _socket.Connected += () =>
@@ -100,7 +100,7 @@ public class NakamaManager : Singleton<NakamaManager>
                 });
             }
         };
-        _socket.Closed += () =>
+        _socket.Closed += reason =>
         {
             Log("Socket disconnected.");
             if (OnSocketDisConnected != null)
@@ -281,7 +281,6 @@ public class NakamaManager : Singleton<NakamaManager>
             if (_socket != null)
             {
                 await _socket.CloseAsync();
-                _socket.Dispose();
                 _socket = null;
             }
             OnSocketConnected = null;
