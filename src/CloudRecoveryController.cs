@@ -5,26 +5,22 @@ using UnityEngine.UI;
 public class CloudRecoveryController : MonoBehaviour
 {
     public Text text;
-    public void GetCloudData()
+    public async void GetCloudData()
     {
         // 取云端存档（比本地新才替换本地），再重新载入主场景
-        System.Action recover = async () =>
+        try
         {
-            try
-            {
-                if (!NakamaManager.Instance.IsSessionValid) throw new System.Exception("未登录");
-                await GameDataManager.Instance.GetCloudData();
-                GameDataManager.Instance.UpdateCloudData();
-                C_Date.Instance.ifCanSave = 0; // 重载前不再存档，免得旧数据盖掉恢复的存档
-                UnityEngine.SceneManagement.SceneManager.LoadScene("Scene_Main");
-            }
-            catch (System.Exception e)
-            {
-                Debug.Log(e.ToString());
-                C_Client.show_littleNews("从云端恢复失败，请先登录并检查网络");
-            }
-        };
-        recover();
+            if (!NakamaManager.Instance.IsSessionValid) throw new System.Exception("未登录");
+            await GameDataManager.Instance.GetCloudData();
+            GameDataManager.Instance.UpdateCloudData();
+            C_Date.Instance.ifCanSave = 0; // 重载前不再存档，免得旧数据盖掉恢复的存档
+            UnityEngine.SceneManagement.SceneManager.LoadScene("Scene_Main");
+        }
+        catch (System.Exception e)
+        {
+            Debug.Log(e.ToString());
+            C_Client.show_littleNews("从云端恢复失败，请先登录并检查网络");
+        }
     }
 
     public void ShowUserID()

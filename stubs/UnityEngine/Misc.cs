@@ -292,7 +292,7 @@ namespace UnityEngine
                 {
                     foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
                     {
-                        if (f.IsNotSerialized || f.IsInitOnly) continue;
+                        if (f.IsDefined(typeof(NonSerializedAttribute), false) || f.IsInitOnly) continue;
                         if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) continue;
                         if (CanSerialize(f.FieldType)) list.Add(f);
                     }
