@@ -1,0 +1,141 @@
+using System.Linq;
+using Xunit;
+
+public class CoreTests
+{
+    static C_Date D { get { return C_Date.Instance; } }
+
+    [Fact]
+    public void NewRunStartsWithTheStarterAndTheFirstBoss()
+    {
+        Play.NewRun();
+        Assert.Equal(100L, (long)D.Gold);
+        Assert.Equal("小勇者", D.Soldiers.Single().Name);
+        Assert.Single(D.Soldier_imgs);
+        Assert.Equal(0, (int)D.WhichBOSS);
+        Assert.Equal(1000000L, (long)D.HP);
+        Assert.Equal(42, D.guYongs.Count);
+    }
+
+    [Fact]
+    public void AnAttackLowersBossHpAndRaisesGoldAndRanking()
+    {
+        Play.NewRun();
+        long hp = D.HP, gold = D.Gold;
+        C_Server.oneAttack(0);
+        Assert.True(D.HP < hp);
+        Assert.Equal(hp - D.HP, D.Gold - gold);
+        Assert.Equal(hp - D.HP, D.DamPaiHang_One[0]);
+        // 随时间自动攻击
+        Play.Until(() => D.HP < hp - 3 * (hp - (long)D.HP) || D.GameTime >= 2);
+        Assert.True(D.GameTime >= 1);
+    }
+
+    [Fact]
+    public void BattleRules()
+    {
+        Play.NewRun();
+        // 伤害按元素倍率放大；金币按 Gold_CanShu
+        D.Soldiers[0].ATK = 1000;
+        D.ATK_CanShu[6] = 2;
+        D.Gold_CanShu = 1.5f;
+        long hp = D.HP, gold = D.Gold;
+        C_Server.oneAttack(0);
+        Assert.Equal(2000L, hp - D.HP);
+        Assert.Equal(3000L, D.Gold - gold);
+        // 排行榜过十亿进位到 DamPaiHang_Two
+        C_Client.change_Both(1999999999, 0);
+        Assert.True(D.DamPaiHang_Two[0] >= 1);
+        Assert.True(D.DamPaiHang_One[0] < 1000000000);
+    }
+
+    [Fact]
+    public void AFallenBossGivesTheNextAndAnEvolution()
+    {
+        Play.NewRun();
+        D.HP = 5;
+        C_Client.change_Both(10);
+        Assert.Equal(1, (int)D.WhichBOSS);
+        Assert.Equal(6000000L, (long)D.HP);
+        Assert.Equal(1, (int)D.howJinHuaMingEr);
+        // 最后一个 BOSS 倒下：通关，胜利面板打开
+        D.WhichBOSS = 16;
+        D.HP = 1;
+        C_Client.change_Both(10);
+        Assert.Equal(2, (int)D.isGameEnd);
+        Assert.True(D.isWin);
+        Assert.True(Play.Find<C_Client>().Win_public.activeSelf);
+    }
+
+    [Fact]
+    public void HireIsRefusedWhenShortAndSucceedsWhenNot()
+    {
+        Play.NewRun();
+        C_pan_GuYong panel = Play.Find<C_pan_GuYong>();
+        panel.click_GuYong(1);          // 厨子战士：150 金币 + 10 面包
+        Assert.False(D.guYongs[1].isBeGuYong);
+        Assert.Single(D.Soldiers);
+        D.Gold = 1000;
+        D.ZiYuans[0] = 10;
+        panel.click_GuYong(1);
+        Assert.True(D.guYongs[1].isBeGuYong);
+        Assert.Equal(850L, (long)D.Gold);
+        Assert.Equal(0L, (long)D.ZiYuans[0]);
+        Assert.Equal(2, D.Soldiers.Count);
+        Assert.Equal(2, D.Soldier_imgs.Count);
+    }
+
+    [Fact]
+    public void EvolutionNeedsQuotaAndFillsSlotThree()
+    {
+        Play.NewRun();
+        C_pan_GuYong.toGuYong(0);
+        C_pan_Soldier.click_soldier(D.Soldier_imgs[1].gameObject);
+        Assert.Equal(0, C_JinHua.theSelectSoldier);
+        C_JinHua jinHua = Play.Find<C_JinHua>();
+        jinHua.click_JinHua();
+        Assert.Null(D.guYongs[0].Skills[3]);
+        D.howJinHuaMingEr = 1;
+        jinHua.click_JinHua();
+        Assert.NotNull(D.guYongs[0].Skills[3]);
+        Assert.Equal(0, (int)D.howJinHuaMingEr);
+        // 抽到的技能和抽取状态存进存档
+        SoliderJinHuaData data = SoliderJinHuaManager.Instance.GetSoliderJinHuaData(0);
+        Assert.Equal(1, data.lootCount);
+    }
+
+    [Fact]
+    public void SaveThenLoadRestoresTheRun()
+    {
+        Play.NewRun();
+        C_pan_GuYong.toGuYong(0);
+        C_pan_Soldier.to_upATK(1);
+        C_pan_Soldier.to_upATK(1);
+        C_pan_Soldier.to_upAttCD(1);
+        long atk = D.Soldiers[1].ATK;
+        double attCD = D.Soldiers[1].AttCD;
+        C_ShengQi.toAddAShengQi(3);
+        D.XingYunCao = 77;
+        D.Gold = 123456;
+        D.ZiYuans[2] = 42;
+        D.Buildings[1] = 3;
+        D.WhichBOSS = 4;
+        D.ifCanAutoSave = false;
+        C_SaveLoad.toSaveGame();
+
+        Play.Open("Scene_Main");
+        Assert.Equal(2, D.Soldiers.Count);
+        Assert.Equal("初级士兵", D.Soldiers[1].Name);
+        Assert.Equal(3, D.Soldiers[1].AddATK_LV);
+        Assert.Equal(2, D.Soldiers[1].costAttCD_LV);
+        Assert.Equal(atk, D.Soldiers[1].ATK);
+        Assert.Equal(attCD, D.Soldiers[1].AttCD);
+        Assert.Single(D.ShengQis);
+        Assert.Equal(77, (int)D.XingYunCao);
+        Assert.True(D.Gold >= 123456);
+        Assert.Equal(42L, (long)D.ZiYuans[2]);
+        Assert.Equal(3, (int)D.Buildings[1]);
+        Assert.Equal(4, (int)D.WhichBOSS);
+        Assert.False(D.isLoadError);
+    }
+}
