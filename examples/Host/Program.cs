@@ -10,6 +10,10 @@ public static class Program
 {
     public static void Main()
     {
+        // 没有服务器在听就在进程内起一个服务器替身
+        Microsoft.AspNetCore.Builder.WebApplication server = null;
+        if (!Listening(NakamaStub.Port))
+            server = NakamaStub.Start(NakamaStub.Port);
         Scenes.Register();
         Engine.Start("Scene_Login");
         string line;
@@ -29,6 +33,24 @@ public static class Program
             Engine.Frame();
         }
         Engine.Quit();
+        if (server != null)
+            System.Threading.Tasks.Task.Run(() => server.StopAsync()).Wait();
+    }
+
+    static bool Listening(int port)
+    {
+        try
+        {
+            using (var client = new System.Net.Sockets.TcpClient())
+            {
+                client.Connect("127.0.0.1", port);
+                return true;
+            }
+        }
+        catch (System.Net.Sockets.SocketException)
+        {
+            return false;
+        }
     }
 
     public static void Run(string line)

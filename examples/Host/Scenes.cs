@@ -21,10 +21,14 @@ public static class Scenes
         config.AddComponent<AdvertisingConfig>().AndroidConfig = new AdvertisingConfigData { gemRewardId = "gem_reward" };
         config.AddComponent<GameDataConfig>();
         config.AddComponent<LoginConfig>();
+        config.AddComponent<NakamaConfig>().mainServerConfig = new NakamaConfigData { port = NakamaStub.Port, server_key = NakamaStub.ServerKey };
         UIConfig ui = config.AddComponent<UIConfig>();
         ui.littleNewPrefab = Prefab<Image>("littleNew", "Text");
         ui.conformUIPrefab = Prefab<Image>("conformUI", "Image_UI/Text", "Image_UI/Button_Yes", "Image_UI/Button_No");
         ui.waitingUIPrefab = Prefab<Image>("waitingUI", "Text");
+        ui.playerNamePrefab = Prefab<PlayerNamePanelController>("playerNameUI", "Text", "button");
+        ui.playerNamePrefab.input = Add<InputField>(ui.playerNamePrefab.transform, "input");
+        ui.playerNamePrefab.button = ui.playerNamePrefab.transform.Find("button").GetComponent<Button>();
         config.AddComponent<GameConfig>();
         Add<Mob_Share>(canvas, "Mob_Share").gameObject.AddComponent<cn.sharesdk.unity3d.ShareSDK>();
     }
