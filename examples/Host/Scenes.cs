@@ -16,7 +16,7 @@ public static class Scenes
 
     static void BuildLogin()
     {
-        Transform canvas = Add<Canvas>(null, "Canvas").transform;
+        Add<Canvas>(null, "Canvas");
         GameObject config = new GameObject("GameConfig");
         config.AddComponent<AdvertisingConfig>().AndroidConfig = new AdvertisingConfigData { gemRewardId = "gem_reward" };
         config.AddComponent<GameDataConfig>();
@@ -30,7 +30,7 @@ public static class Scenes
         ui.playerNamePrefab.input = Add<InputField>(ui.playerNamePrefab.transform, "input");
         ui.playerNamePrefab.button = ui.playerNamePrefab.transform.Find("button").GetComponent<Button>();
         config.AddComponent<GameConfig>();
-        Add<Mob_Share>(canvas, "Mob_Share").gameObject.AddComponent<cn.sharesdk.unity3d.ShareSDK>();
+        Add<Mob_Share>(null, "Mob_Share").gameObject.AddComponent<cn.sharesdk.unity3d.ShareSDK>();
     }
 
     static void BuildMain()
