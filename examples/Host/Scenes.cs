@@ -79,6 +79,15 @@ public static class Scenes
 
         Add<C_pan_GuYong>(canvas, "pan_GuYong");
         Add<C_JinHua>(canvas, "pan_JinHua");
+
+        // 支付：监听对象 IAPPanel（安卓的支付回调按名字找它）
+        IAPController iap = Add<IAPController>(canvas, "IAPPanel");
+        iap.isIappay = true;
+        iap.gameObject.AddComponent<CompleteProject.Purchaser>();
+        iap.gameObject.AddComponent<PayController>().buttons = Many<Button>(iap.transform, "btn_Buy", 4);
+        iap.gameObject.AddComponent<PayController_old>();
+        iap.gameObject.AddComponent<PayListener>();
+        Add<Text>(canvas, "Toast");
     }
 
     static T Add<T>(Transform parent, string name) where T : Component
