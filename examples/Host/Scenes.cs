@@ -83,8 +83,9 @@ public static class Scenes
         // 支付：监听对象 IAPPanel（安卓的支付回调按名字找它）
         IAPController iap = Add<IAPController>(canvas, "IAPPanel");
         iap.isIappay = true;
-        iap.gameObject.AddComponent<CompleteProject.Purchaser>();
-        iap.gameObject.AddComponent<PayController>().buttons = Many<Button>(iap.transform, "btn_Buy", 4);
+        iap.purchaser = iap.gameObject.AddComponent<CompleteProject.Purchaser>();
+        iap.payController = iap.gameObject.AddComponent<PayController>();
+        iap.payController.buttons = Many<Button>(iap.transform, "btn_Buy", 4);
         iap.gameObject.AddComponent<PayController_old>();
         iap.gameObject.AddComponent<PayListener>();
         Add<Text>(canvas, "Toast");
