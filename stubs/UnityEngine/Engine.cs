@@ -166,16 +166,6 @@ namespace UnityEngine
             SendAll("OnApplicationQuit");
         }
 
-        public static void Focus(bool hasFocus)
-        {
-            SendAll("OnApplicationFocus", hasFocus);
-        }
-
-        public static void Pause(bool paused)
-        {
-            SendAll("OnApplicationPause", paused);
-        }
-
         static void SendAll(string message, params object[] args)
         {
             foreach (MonoBehaviour mb in behaviours.ToArray())
