@@ -129,8 +129,9 @@ public static class Program
     {
         string[] parts = target.Split('.');
         Component c = Component(parts[0]);
-        MethodInfo m = c.GetType().GetMethods().First(x => x.Name == parts[1] && x.GetParameters().Length == args.Length);
-        object[] values = m.GetParameters().Select((p, i) => Convert.ChangeType(args[i], p.ParameterType)).ToArray();
+        // 可省略的参数取默认值
+        MethodInfo m = c.GetType().GetMethods().First(x => x.Name == parts[1] && x.GetParameters().Length >= args.Length && x.GetParameters().Count(p => !p.IsOptional) <= args.Length);
+        object[] values = m.GetParameters().Select((p, i) => i < args.Length ? Convert.ChangeType(args[i], p.ParameterType) : p.DefaultValue).ToArray();
         m.Invoke(m.IsStatic ? null : c, values);
     }
 

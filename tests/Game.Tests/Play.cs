@@ -25,11 +25,17 @@ static class Play
     /// <summary>重开游戏（进程级的静态保留，如同引擎里重开一次应用）再打开场景。</summary>
     public static void Open(string scene)
     {
+        // 像退出应用一样：先发 OnApplicationQuit（断开 socket），再清掉所有对象
+        Engine.Quit();
+        Frames(0.05);
         Engine.Reset();
         typeof(GameConfig).GetField("needConfig", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
         Scenes.Register();
         Engine.Start(scene);
         Frames(0.1);
+        // 主场景：C_Client 等一帧才摆兵、读档
+        if (scene == "Scene_Main")
+            Until(() => C_Date.Instance != null && C_Date.Instance.Soldier_imgs.Count > 0);
     }
 
     /// <summary>服务器替身：整个测试进程一个，监听一个空闲端口。</summary>
