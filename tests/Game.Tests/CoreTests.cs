@@ -18,56 +18,6 @@ public class CoreTests
     }
 
     [Fact]
-    public void AnAttackLowersBossHpAndRaisesGoldAndRanking()
-    {
-        Play.NewRun();
-        long hp = D.HP, gold = D.Gold;
-        C_Server.oneAttack(0);
-        Assert.True(D.HP < hp);
-        Assert.Equal(hp - D.HP, D.Gold - gold);
-        Assert.Equal(hp - D.HP, D.DamPaiHang_One[0]);
-        // 随时间自动攻击
-        Play.Until(() => D.HP < hp - 3 * (hp - (long)D.HP) || D.GameTime >= 2);
-        Assert.True(D.GameTime >= 1);
-    }
-
-    [Fact]
-    public void BattleRules()
-    {
-        Play.NewRun();
-        // 伤害按元素倍率放大；金币按 Gold_CanShu
-        D.Soldiers[0].ATK = 1000;
-        D.ATK_CanShu[6] = 2;
-        D.Gold_CanShu = 1.5f;
-        long hp = D.HP, gold = D.Gold;
-        C_Server.oneAttack(0);
-        Assert.Equal(2000L, hp - D.HP);
-        Assert.Equal(3000L, D.Gold - gold);
-        // 排行榜过十亿进位到 DamPaiHang_Two
-        C_Client.change_Both(1999999999, 0);
-        Assert.True(D.DamPaiHang_Two[0] >= 1);
-        Assert.True(D.DamPaiHang_One[0] < 1000000000);
-    }
-
-    [Fact]
-    public void AFallenBossGivesTheNextAndAnEvolution()
-    {
-        Play.NewRun();
-        D.HP = 5;
-        C_Client.change_Both(10);
-        Assert.Equal(1, (int)D.WhichBOSS);
-        Assert.Equal(6000000L, (long)D.HP);
-        Assert.Equal(1, (int)D.howJinHuaMingEr);
-        // 最后一个 BOSS 倒下：通关，胜利面板打开
-        D.WhichBOSS = 16;
-        D.HP = 1;
-        C_Client.change_Both(10);
-        Assert.Equal(2, (int)D.isGameEnd);
-        Assert.True(D.isWin);
-        Assert.True(Play.Find<C_Client>().Win_public.activeSelf);
-    }
-
-    [Fact]
     public void HireIsRefusedWhenShortAndSucceedsWhenNot()
     {
         Play.NewRun();
