@@ -42,6 +42,7 @@ public class C_pan_XingYunCao : MonoBehaviour
     {
         firstSet();
         goShow();
+        UpdateTimeStampToDailyGift();
         // On Google Play the in-app clover purchase button is hidden.
         if (buyXYCButton != null)
         {
@@ -615,7 +616,7 @@ public class C_pan_XingYunCao : MonoBehaviour
             upHowThing = 1;
         C_pan_Soldier.public_addATK(who, upHowThing);
         string nowName = C_Date.Instance.Soldiers[who].Name;
-        C_Client.show_XYC_commonNews("{0} 喝下了能量药剂，攻击力+30%（{0}）!", nowName, LanguageUtils.GetTranslation("SoliderName/" + nowName), "<color=#ffff00>" + upHowThing+ "</color>");
+        C_Client.show_XYC_commonNews("{0} 喝下了能量药剂，攻击力+30%（{1}）!", nowName, LanguageUtils.GetTranslation("SoliderName/" + nowName), "<color=#ffff00>" + upHowThing+ "</color>");
         // Refreshes the gold label, because the gold amount depends on soldier ATK.
         show_yiDuiJinBi();
     }

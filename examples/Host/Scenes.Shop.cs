@@ -13,13 +13,26 @@ public static partial class Scenes
         string[] gifts = { "50幸运草", "一堆金币", "两个天赐宝箱", "30幸运草", "40幸运草", "60幸运草", "一件圣器" };
         for (int i = 0; i < gifts.Length; i++)
             xingYunCao.dailyGiftData.Add(new DailyGiftData { index = i, des = gifts[i] });
-        DailyGiftItem item = Prefab<DailyGiftItem>("dailyGiftItem", "image", "text", "dayText", "button/buttonText");
+        DailyGiftItem item = Prefab<DailyGiftItem>("dailyGiftItem", "image", "text", "dayText", "Button_Claim/buttonText");
         item.image = item.transform.Find("image").GetComponent<Image>();
         item.text = item.transform.Find("text").GetComponent<Text>();
         item.dayText = item.transform.Find("dayText").GetComponent<Text>();
-        item.button = item.transform.Find("button").GetComponent<Button>();
-        item.buttonText = item.transform.Find("button/buttonText").GetComponent<Text>();
+        item.button = item.transform.Find("Button_Claim").GetComponent<Button>();
+        item.buttonText = item.transform.Find("Button_Claim/buttonText").GetComponent<Text>();
         xingYunCao.dailyGiftItemGameObjectPrefab = item.gameObject;
+        // 每日礼包弹框：平时关着，可领时由 UpdateTimeStampToDailyGift 打开
+        xingYunCao.dailyGiftUITransform = Add<Image>(canvas, "dailyGiftUI").transform;
+        xingYunCao.dailyGiftContentTransform = Add<Image>(xingYunCao.dailyGiftUITransform, "content").transform;
+        xingYunCao.dailyGiftUITransform.gameObject.SetActive(false);
+
+        // 分享、兑换码、生成兑换码（检查码是服务器替身配置的那个）
+        Add<ShareBehaviour>(canvas, "btn_Share");
+        Add<DuiHuanController>(canvas, "pan_DuiHuan");
+        ExchangeCodeController exchange = Add<ExchangeCodeController>(canvas, "pan_ExchangeCode");
+        exchange.checkCode = NakamaStub.ExchangeCheckCode;
+        exchange.exchangeCodeViewPrefab = Prefab<ExchangeCodeViewController>("exchangeCodeView", "text", "Button_Copy");
+        exchange.exchangeCodeViewPrefab.text = exchange.exchangeCodeViewPrefab.transform.Find("text").GetComponent<Text>();
+        exchange.exchangeCodeViewPrefab.button = exchange.exchangeCodeViewPrefab.transform.Find("Button_Copy").GetComponent<Button>();
 
         // 支付：监听对象 IAPPanel（安卓的支付回调按名字找它）
         IAPController iap = Add<IAPController>(canvas, "IAPPanel");
