@@ -17,6 +17,7 @@ public class GameConfig : MonoBehaviour
             return;
         }
         needConfig = false;
+        LanguageSettingBehaviour.LoadLanguage();
         // Every ConfigBehaviour on the same GameObject is run before the object is destroyed.
         var cfgs = GetComponents<ConfigBehaviour>();
         foreach (var cfg in cfgs)

@@ -23,6 +23,7 @@ public class LanguageSettingBehaviour : MonoBehaviour
 	{
 		if (string.IsNullOrEmpty(lastLanguageName)) return;
 		PlayerPrefs.SetString(LanguageNameKey, lastLanguageName);
+		LoadLanguage();
 	}
  
     static public void LoadLanguage()
