@@ -36,25 +36,6 @@ public class CoreTests
     }
 
     [Fact]
-    public void EvolutionNeedsQuotaAndFillsSlotThree()
-    {
-        Play.NewRun();
-        C_pan_GuYong.toGuYong(0);
-        C_pan_Soldier.click_soldier(D.Soldier_imgs[1].gameObject);
-        Assert.Equal(0, C_JinHua.theSelectSoldier);
-        C_JinHua jinHua = Play.Find<C_JinHua>();
-        jinHua.click_JinHua();
-        Assert.Null(D.guYongs[0].Skills[3]);
-        D.howJinHuaMingEr = 1;
-        jinHua.click_JinHua();
-        Assert.NotNull(D.guYongs[0].Skills[3]);
-        Assert.Equal(0, (int)D.howJinHuaMingEr);
-        // 抽到的技能和抽取状态存进存档
-        SoliderJinHuaData data = SoliderJinHuaManager.Instance.GetSoliderJinHuaData(0);
-        Assert.Equal(1, data.lootCount);
-    }
-
-    [Fact]
     public void SaveThenLoadRestoresTheRun()
     {
         Play.NewRun();

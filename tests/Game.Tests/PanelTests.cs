@@ -131,6 +131,7 @@ public class PanelTests
         Open(Play.NewRun);
         C_pan_GuYong.toGuYong(1);
         Play.Frames(0.05);
+        Assert.Contains("Tips:进化名额不足", Said("call C_JinHua.click_JinHua"));
         D.howJinHuaMingEr = 1;
         Assert.Contains("Tips:请先选择一个已雇佣的佣兵。", Said("call C_JinHua.click_JinHua"));
         Program.Run("click img_aSoldier(Clone)");
