@@ -16,6 +16,8 @@ public static class Program
             server = NakamaStub.Start(NakamaStub.Port);
         Scenes.Register();
         Engine.Start("Scene_Login");
+        // 先跑一帧：各脚本的 Start 设好回调，第一条命令才有人接
+        Engine.Frame();
         string line;
         while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
         {
@@ -70,10 +72,10 @@ public static class Program
                 break;
             case "click":
                 int n = words.Length > 2 ? int.Parse(rest) : 0;
-                Find(words[1], n).GetComponent<Button>().onClick.Invoke();
+                Press(Find(words[1], n).GetComponent<Button>());
                 break;
             case "press":
-                ((Button)Field(words[1])).onClick.Invoke();
+                Press((Button)Field(words[1]));
                 break;
             case "type":
                 ((InputField)Field(words[1])).text = rest;
@@ -85,6 +87,13 @@ public static class Program
                 Console.WriteLine("! unknown command: " + words[0]);
                 break;
         }
+    }
+
+    // 引擎不响应不可交互的按钮
+    static void Press(Button button)
+    {
+        if (!button.interactable) throw new Exception("not interactable");
+        button.onClick.Invoke();
     }
 
     /// <summary>屏幕上的字：每个显示中的 Text，按对象路径。</summary>
@@ -129,10 +138,11 @@ public static class Program
     {
         string[] parts = target.Split('.');
         Component c = Component(parts[0]);
-        // 可省略的参数取默认值
-        MethodInfo m = c.GetType().GetMethods().First(x => x.Name == parts[1] && x.GetParameters().Length >= args.Length && x.GetParameters().Count(p => !p.IsOptional) <= args.Length);
+        // 同按钮的 OnClick 一样只够得着公开的实例方法；可省略的参数取默认值
+        MethodInfo m = c.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance).FirstOrDefault(x => x.Name == parts[1] && x.GetParameters().Length >= args.Length && x.GetParameters().Count(p => !p.IsOptional) <= args.Length);
+        if (m == null) throw new Exception("no public instance method " + target);
         object[] values = m.GetParameters().Select((p, i) => i < args.Length ? Convert.ChangeType(args[i], p.ParameterType) : p.DefaultValue).ToArray();
-        m.Invoke(m.IsStatic ? null : c, values);
+        m.Invoke(c, values);
     }
 
     static object Field(string target)

@@ -16,6 +16,8 @@ public static partial class Scenes
         soldier.info_txts_public = Many<Text>(soldier.ScrollView_soldierInfo_public.transform, "info_txts", 11);
         soldier.info_imgs_public = Many<Image>(soldier.ScrollView_soldierInfo_public.transform, "info_imgs", 2);
         soldier.ScrollView_soldierInfo_public.SetActive(false);
+        // 顶栏按钮：静态处理方法由按钮的 onClick 调
+        Add<Button>(canvas, "TopBtn_soldier").onClick.AddListener(C_pan_Soldier.click_TopBtn_HaveToDo_soldier);
 
         C_pan_ZiYuan ziYuan = Add<C_pan_ZiYuan>(canvas, "pan_ZiYuan");
         ziYuan.txt_ziYuans_public = Many<Text>(ziYuan.transform, "txt_ziYuans", 6);
@@ -27,6 +29,7 @@ public static partial class Scenes
         ziYuan.img_ziYuan = Add<Image>(ziYuan.img_sold_public.transform, "img_ziYuan");
         ziYuan.img_NoSold_public = Add<Image>(ziYuan.transform, "img_NoSold");
         ziYuan.txt_ProduceCD_public = Add<Text>(ziYuan.img_NoSold_public.transform, "txt_ProduceCD");
+        Add<Button>(canvas, "TopBtn_ziYuan").onClick.AddListener(C_pan_ZiYuan.click_TopBtn_HaveToDo_ziYuan);
 
         C_ShengQi shengQi = Add<C_ShengQi>(canvas, "pan_ShengQi");
         shengQi.img_aShengQi_perfab_public = Prefab<Image>("img_aShengQi", "Image", "Text_Name", "Text_Lv");

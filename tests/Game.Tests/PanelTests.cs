@@ -168,7 +168,7 @@ public class PanelTests
         Play.Until(() => D.ZiYuans[0] > 0);
         Assert.Equal(3L, (long)D.ZiYuans[0]);
         Assert.Contains("txt_ziYuan_perfab(Clone): +3", Play.Screen());
-        Program.Run("call C_pan_ZiYuan.click_TopBtn_HaveToDo_ziYuan");
+        Program.Run("click TopBtn_ziYuan");
         Assert.Contains("面包坊生产间隔：1秒|钢铁厂生产间隔：4秒", Play.Screen());
         Assert.DoesNotContain("建造所需", Play.Screen());
     }
@@ -212,7 +212,7 @@ public class PanelTests
     public void RelicsAreSelectedAndLevelledWithClovers()
     {
         Open(Play.NewRun);
-        Program.Run("call C_ShengQi.toAddAShengQi 6");
+        C_ShengQi.toAddAShengQi(6);
         Program.Run("call C_ShengQi.click_show_Img_shengQi");
         Play.Frames(0.05);
         Program.Run("click img_aShengQi(Clone)");
