@@ -163,7 +163,7 @@ public static class C_SaveLoad
                 C_pan_GuYong.toGuYong(who);
         }
 
-        //重放升级（费用、等级技能随之回来），恢复进化的第4个技能，再设回存的攻击力和攻击间隔
+        //重放升级（费用、等级技能随之回来），再设回存的攻击力和攻击间隔
         int m = SavePrefsManager.GetInt("howATKLv_n", 0);
         for (int i = 0; i < m && i <= hired.Count; i++)
         {
@@ -182,8 +182,6 @@ public static class C_SaveLoad
                 C_pan_Soldier.to_upATK(x);
             for (int k = s.costAttCD_LV; k < cdLv; k++)
                 C_pan_Soldier.to_upAttCD(x);
-            if (i > 0)
-                C_JinHua.loadJinHuaSkill(hired[i - 1]);
             s.ATK = GetLong("howATK" + i, s.ATK);
             double attCD;
             if (double.TryParse(SavePrefsManager.GetString("howAttCD" + i, ""), NumberStyles.Float, CultureInfo.InvariantCulture, out attCD))

@@ -122,10 +122,6 @@ class SocketHub
                 string id = Store.Str(rpc, "id");
                 reply["rpc"] = Store.O(("id", id), ("payload", store.Rpc(me.User, id, Store.Str(rpc, "payload") ?? "")));
             }
-            else if (env["status_follow"] != null)
-            {
-                reply["status"] = Store.O(("presences", new JsonArray()));
-            }
         }
         catch (Exception e) when (e is StubError || e is System.Text.Json.JsonException)
         {

@@ -33,7 +33,6 @@ namespace UnityEngine
         {
             get { return built != null; }
         }
-        internal static string activeScene = "";
 
         /// <summary>Application.Quit() 被调用过。</summary>
         public static bool QuitRequested { get; internal set; }
@@ -157,7 +156,6 @@ namespace UnityEngine
             pendingScene = null;
             pendingOp = null;
             built = null;
-            activeScene = "";
             QuitRequested = false;
         }
 
@@ -310,7 +308,6 @@ namespace UnityEngine
                 if (!go.destroyed && go.transform.parent == null && !go.keepOnLoad && !go.isAsset) Kill(go);
             }
             objects.RemoveAll(o => o.destroyed);
-            activeScene = name;
             var list = built = new List<Component>();
             hold++;
             try
@@ -352,16 +349,6 @@ namespace UnityEngine
         public static float time { get; internal set; }
         public static float deltaTime { get; internal set; }
         public static int frameCount { get; internal set; }
-
-        public static float unscaledTime
-        {
-            get { return time; }
-        }
-
-        public static float unscaledDeltaTime
-        {
-            get { return deltaTime; }
-        }
 
         public static float realtimeSinceStartup
         {
@@ -577,11 +564,6 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene
-    {
-        public string name { get; internal set; }
-    }
-
     public static class SceneManager
     {
         public static void LoadScene(string sceneName)
@@ -594,11 +576,6 @@ namespace UnityEngine.SceneManagement
             var op = new AsyncOperation();
             Engine.RequestLoad(sceneName, op);
             return op;
-        }
-
-        public static Scene GetActiveScene()
-        {
-            return new Scene { name = Engine.activeScene };
         }
     }
 }

@@ -64,11 +64,6 @@ namespace UnityEngine
             get { return RuntimePlatform.Android; }
         }
 
-        public static bool isEditor
-        {
-            get { return false; }
-        }
-
         public static string version
         {
             get { return Env("GAME_VERSION", "1.0.0"); }
@@ -209,18 +204,6 @@ namespace UnityEngine
                 s.ints.Remove(key);
                 s.floats.Remove(key);
                 s.strings.Remove(key);
-                Save();
-            }
-        }
-
-        public static void DeleteAll()
-        {
-            lock (gate)
-            {
-                Store s = Data;
-                s.ints.Clear();
-                s.floats.Clear();
-                s.strings.Clear();
                 Save();
             }
         }

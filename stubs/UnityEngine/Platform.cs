@@ -88,21 +88,9 @@ namespace UnityEngine
             Invoke(methodName, args);
         }
 
-        public T Call<T>(string methodName, params object[] args)
-        {
-            Invoke(methodName, args);
-            return default(T);
-        }
-
         public void CallStatic(string methodName, params object[] args)
         {
             Invoke(methodName, args);
-        }
-
-        public T CallStatic<T>(string methodName, params object[] args)
-        {
-            Invoke(methodName, args);
-            return default(T);
         }
 
         public T GetStatic<T>(string fieldName)

@@ -25,7 +25,6 @@ namespace UnityEngine.UI
         Sprite overrideS;
 
         public Sprite sprite { get; set; }
-        public float fillAmount { get; set; } = 1f;
 
         public Sprite overrideSprite
         {
@@ -109,11 +108,6 @@ namespace UnityEngine.Events
             else runtime.Add(d);
         }
 
-        protected void Remove(Delegate d)
-        {
-            runtime.Remove(d);
-        }
-
         public void RemoveAllListeners()
         {
             runtime.Clear();
@@ -146,11 +140,6 @@ namespace UnityEngine.Events
             Add(call);
         }
 
-        public void RemoveListener(UnityAction call)
-        {
-            Remove(call);
-        }
-
         public void Invoke()
         {
             foreach (Delegate d in Listeners()) ((UnityAction)d)();
@@ -162,11 +151,6 @@ namespace UnityEngine.Events
         public void AddListener(UnityAction<T0> call)
         {
             Add(call);
-        }
-
-        public void RemoveListener(UnityAction<T0> call)
-        {
-            Remove(call);
         }
 
         public void Invoke(T0 arg0)
