@@ -110,6 +110,7 @@ public class LoginConfig : ConfigBehaviour
                 Debug.Log(var.Message);
                 Singleton<UIManager>.Instance.ShowTips(var.Message);
             }
+            Singleton<UIManager>.Instance.HideWaitingUI();
         }
     }
 

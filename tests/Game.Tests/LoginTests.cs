@@ -91,7 +91,9 @@ public class LoginTests
         // 绑定后用 QQ 登录回到同一个账号
         Program.Run("call Mob_Share.AuthorizeQQ");
         Play.Until(() => LoginManager.Instance.GetUserID() == "2-qq-" + SystemInfo.deviceUniqueIdentifier);
-        Play.Until(() => NakamaManager.Instance.Session != null && NakamaManager.Instance.Session.UserId == user);
+        // 等这次登录走完（又到了起名框），不然它会落进下一个测试
+        Play.Until(() => UnityEngine.Object.FindObjectsOfType<PlayerNamePanelController>().Length == 2);
+        Assert.Equal(user, NakamaManager.Instance.Session.UserId);
     }
 
     [Fact]
@@ -115,6 +117,27 @@ public class LoginTests
         });
         Play.Until(() => Play.Find<LoginConfig>() == null && Play.Find<C_Client>() == null && Play.Screen().Contains("已在其它设备登录"), 10);
         Play.Await(async () => { await other.CloseAsync(); return true; });
+    }
+
+    [Fact]
+    public void AnAccountRefusedOnEnteringIsNotLeftBehindTheWaitingOverlay()
+    {
+        // 服务器把账号标成作弊：进游戏被拒，提示之后等待框收起
+        string account = "acct-" + Guid.NewGuid().ToString("N");
+        Play.LoginScene();
+        Play.Await(async () =>
+        {
+            IClient other = OtherClient();
+            ISession s = await other.AuthenticateCustomAsync(account);
+            return await other.WriteStorageObjectsAsync(s, new IApiWriteStorageObject[] { new WriteStorageObject { Collection = "daboss", Key = "cloud", Value = "{\"isCheating\":true}" } });
+        });
+        Program.Run("call LoginManager.LoginWithCustom " + account);
+        Play.Until(() => Play.Find<PlayerNamePanelController>() != null);
+        Program.Run("type PlayerNamePanelController.input " + NewName());
+        Program.Run("press PlayerNamePanelController.button");
+        Play.Until(() => Play.Screen().Contains("存在作弊行为"));
+        Assert.DoesNotContain("正在登录中", Play.Screen());
+        Assert.Null(Play.Find<C_Client>());
     }
 
     [Fact]
