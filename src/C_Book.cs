@@ -337,9 +337,8 @@ public class C_Book : MonoBehaviour
                 break;
             //钢铁战士
             case 1:
-                // Starts a repeating 30-second timer. Undoing case 1 only adds back the interval
-                // and attack. The timer stops itself on its next tick, once which_ChongBai is no
-                // longer 1.
+                // Starts a repeating 30-second timer. Undoing case 1 adds back the interval and
+                // attack and ends the timer: its next tick sees that chongBai_XunHuan moved on.
                 Effect_ChongBai_GangTie();
                 C_Date.Instance.ProduceCD[1]--;
                 C_Date.Instance.ATK_CanShu[1] += 0.03;
@@ -382,6 +381,7 @@ public class C_Book : MonoBehaviour
     /// </summary>
     public static void UnEffect_ChongBai()
     {
+        chongBai_XunHuan++;
         switch ((int)C_Date.Instance.which_ChongBai)
         {
             //食道之神
@@ -427,17 +427,23 @@ public class C_Book : MonoBehaviour
     }
 
     /// <summary>
+    /// 崇拜的周期效果属于哪一轮：取消崇拜时加一，上一轮的计时在下一次到点时就此停下
+    /// </summary>
+    private static int chongBai_XunHuan;
+
+    /// <summary>
     /// 钢铁巨像相关
     /// </summary>
     private static void Effect_ChongBai_GangTie()
     {
-        // Each tick checks the worship again before it reschedules, so a reset or a change of
-        // worship ends the loop. Calling this again while a loop is running starts a second,
-        // parallel loop.
+        // Each tick checks the round and the worship again before it acts and reschedules, so a
+        // reset ends the loop even when the same worship is picked again before the next tick.
         if (C_Date.Instance.which_ChongBai == 1)
         {
+            int xunHuan = chongBai_XunHuan;
             Timer.Wait(30, () =>
             {
+                if (xunHuan != chongBai_XunHuan) return;
                 // The sum starts at 1, not 0, so the strike always deals at least 1 even with no
                 // steel-type soldiers.
                 long gangTieTotalATK = 1;
@@ -468,10 +474,11 @@ public class C_Book : MonoBehaviour
         if (C_Date.Instance.which_ChongBai == 2)
         {
             // Every 100 seconds this calls toBuild(2), which the worship message describes as +1
-            // level for the frost building. The loop stops on the first tick after the worship is
-            // no longer 2.
+            // level for the frost building. The loop stops on the first tick after a reset.
+            int xunHuan = chongBai_XunHuan;
             Timer.Wait(100, () =>
             {
+                if (xunHuan != chongBai_XunHuan) return;
                 C_pan_ZiYuan.toBuild(2);
                 Effect_ChongBai_BingShuang();
             });
@@ -485,8 +492,10 @@ public class C_Book : MonoBehaviour
     {
         if (C_Date.Instance.which_ChongBai == 5)
         {
+            int xunHuan = chongBai_XunHuan;
             Timer.Wait(10, () =>
             {
+                if (xunHuan != chongBai_XunHuan) return;
                 // The bonus is 1 plus the summed LV of every soldier with ziYuan 5. For example,
                 // two such soldiers at LV 10 and 15 give +26 attack to every soldier on each
                 // 10-second tick. The int sum is not clamped.
@@ -667,9 +676,9 @@ public class C_Book : MonoBehaviour
         for(int j=0;j<theListSoldierD.Count;j++){
             DamageElement ele=theListSoldierD[j];
             ele.index=j+1;
-            // The bar length is on a 0 to 1000 scale, relative to the top damage. If every damage
-            // is 0, this divides 0 by 0 and gives NaN.
-            ele.damagePercent=(float)(ele.damage/dm_max)*1000;
+            // The bar length is on a 0 to 1000 scale, relative to the top damage; with no damage
+            // yet every bar is 0.
+            ele.damagePercent=dm_max>0?(float)(ele.damage/dm_max)*1000:0;
 
             DamageElementBehaviour pfeb=SimplePool.Spawn(pf_aTiao_DamPaiHang.gameObject).GetComponent<DamageElementBehaviour>();
             pfeb.SetData(ele);

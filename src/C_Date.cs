@@ -180,12 +180,13 @@ public class C_Date
         GameTime = 0;
         eventTime = 1800;
 
-        // Only the first six resource slots are cleared, one per building.
+        // All seven resource slots are cleared, and the six buildings.
         for (int a=0;a<6;a++)
         {
             ZiYuans[a] = 0;
             Buildings[a] = 0;
         }
+        ZiYuans[6] = 0;
 
         commonSkills = new List<string>();
         

@@ -320,13 +320,13 @@ public class C_ShengQi : MonoBehaviour
     /// </summary>
     public void click_LvUp()
     {
-        // Currency is checked and taken before the level rises. LV < 999998 leaves room for one
-        // level under the 999999 cap.
+        // Currency is checked and taken before the level rises. LV < 999999 leaves room for the
+        // last level up to the 999999 cap.
         if (theSelectNum != -1)
         {
             if (C_Date.Instance.XingYunCao >= C_Date.Instance.ShengQis[theSelectNum].CostXYC)
             {
-                if (C_Date.Instance.ShengQis[theSelectNum].LV < 999998)
+                if (C_Date.Instance.ShengQis[theSelectNum].LV < 999999)
                 {
                     C_pan_XingYunCao.changeXingYunCao(-1 * C_Date.Instance.ShengQis[theSelectNum].CostXYC);
                     UpLvEffect_ShengQi(theSelectNum);

@@ -26,6 +26,7 @@ public class C_pan_ZiYuan : MonoBehaviour
     private static Text[] txt_buildings = new Text[6];
     private static Text[] txt_ziYuans_inGuYong = new Text[6];
     private static Text txt_ProduceCD;
+    private static C_pan_ZiYuan theZiYuanPan;
 
     [SerializeField]
     public Image img_sold_public;
@@ -76,6 +77,7 @@ public class C_pan_ZiYuan : MonoBehaviour
         img_sold = img_sold_public;
         img_NoSold = img_NoSold_public;
         txt_ProduceCD = txt_ProduceCD_public;
+        theZiYuanPan = this;
     }
 
     // Update is called once per frame
@@ -197,10 +199,9 @@ public class C_pan_ZiYuan : MonoBehaviour
     /// <param name="how"></param>
     public static void toProduceZiYuan(int whichZiYuan, long how)
     {
-        // A bare instance made with new does not go through Unity, so its serialized fields are
-        // null; ProduceZiYuan reaches show_addZiYuan_flyPerfab, which reads txt_ziYuan_perfab and
-        // pan_ziYuanMain.
-        C_pan_ZiYuan Cpzy = new C_pan_ZiYuan();
+        // The panel that ran firstSet: ProduceZiYuan reaches show_addZiYuan_flyPerfab, which reads
+        // its txt_ziYuan_perfab and pan_ziYuanMain.
+        C_pan_ZiYuan Cpzy = theZiYuanPan;
         Cpzy.ProduceZiYuan(whichZiYuan, how);
     }
 

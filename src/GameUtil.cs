@@ -177,7 +177,7 @@ public static class GameUtil
         int sec = Second % 60;
         if (Min != 0)
         {
-            return Min + ":" + sec;
+            return Min + ":" + sec.ToString("00");
         }
         
         return sec.ToString();

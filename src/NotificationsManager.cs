@@ -31,9 +31,9 @@ public class NotificationsManager : Singleton<NotificationsManager>
             // deliver each push once per call.
             Singleton<NakamaManager>.Instance.Socket.ReceivedNotification += notification =>
             {
-                // Reads OnNotification when the queued action runs, so a push handled after a
-                // disconnect finds it null.
-                UnityMainThreadDispatcher.Instance().Enqueue(() => { OnNotification(notification); });
+                // Reads OnNotification when the queued action runs; a push handled after a
+                // disconnect finds it null and is dropped.
+                UnityMainThreadDispatcher.Instance().Enqueue(() => { OnNotification?.Invoke(notification); });
             };
         }
     }

@@ -24,8 +24,8 @@ public class Skill_ChuanShuoZhiJian_Class : BaseSkillClass
     //每次攻击后调用，传入该士兵类和位置
     public static void SkillEffect(BaseSoldierClass who, int where)
     {
-        // Roll 0..999 with <=, so 11 of 1000 at a multiplier of 1.
-        if (UnityEngine.Random.Range(0, 1000) <= 10 * C_Date.Instance.GaiLv_CanShu)
+        // Roll 0..999 with <, so 10 of 1000 at a multiplier of 1.
+        if (UnityEngine.Random.Range(0, 1000) < 10 * C_Date.Instance.GaiLv_CanShu)
         {
             // Level 50 at Skill_CanShu 1 gives 499,999,999,950.
             long you = (long)(who.LV * 9999999999 * C_Date.Instance.Skill_CanShu);

@@ -9,8 +9,8 @@ public class Skill_KuangBaoJueXing_Class : BaseSkillClass
 
 	public static void SkillEffect(BaseSoldierClass who, int where)
 	{
-		// Range(0,1000) gives 0..999 and the test is <=, so the base chance is 11 in 1000.
-		if (UnityEngine.Random.Range(0, 1000) <= (int)(10f * C_Date.Instance.GaiLv_CanShu))
+		// Range(0,1000) gives 0..999 and the test is <, so the base chance is 10 in 1000.
+		if (UnityEngine.Random.Range(0, 1000) < (int)(10f * C_Date.Instance.GaiLv_CanShu))
 		{
 			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("狂暴觉醒！"));
 			Skill_KuangBaoJueXing_Class.eightAtt(who, where, 8);

@@ -38,8 +38,9 @@ class Timer : MonoBehaviour
                         d.func();
                     }
                 }
-                catch
+                catch (Exception e)
                 {
+                    Debug.LogException(e);
                 }
                 // Fired entries are not copied to mSave, so each callback runs at most once.
                 continue;

@@ -142,6 +142,14 @@ public class BookTests
         Assert.Equal(atk + 1 + D.guYongs[20].LV, (long)D.Soldiers[0].ATK);
         D.XingYunCao = 300;
         book.click_ChongBai_reset();
+        // 重置后马上再拜同一个：只有新的一轮在跑
+        book.click_ChongBai();
+        book.click_ChongBai_selectOne(5);
+        book.click_ChongBai_ok();
+        atk = D.Soldiers[0].ATK;
+        FastForwardTimers();
+        Assert.Equal(atk + 1 + D.guYongs[20].LV, (long)D.Soldiers[0].ATK);
+        book.click_ChongBai_reset();
         // 永恒冰凌：每 100 秒冰霜之屋 +1
         book.click_ChongBai();
         book.click_ChongBai_selectOne(2);
@@ -197,6 +205,7 @@ public class BookTests
         D.XingYunCao = 40;
         D.TongGuanCiShu = 2;
         D.WhichBOSS = 5;
+        D.ZiYuans[6] = 7;
         Program.Run("click ButtonClick_ReStart");
         Play.Until(() => Play.Find<C_Client>() != null && D.Soldier_imgs.Count > 0 && Play.Find<Scene_null>() == null);
         Play.Frames(0.1);
@@ -204,6 +213,7 @@ public class BookTests
         Assert.Equal(3, D.ShengQis.Single().BianHao);
         Assert.Single(D.Soldiers);
         Assert.Equal(0, (int)D.WhichBOSS);
+        Assert.Equal(0L, (long)D.ZiYuans[6]);
         Assert.Equal(2, (int)D.TongGuanCiShu);
     }
 

@@ -168,6 +168,10 @@ public class PanelTests
         Play.Until(() => D.ZiYuans[0] > 0);
         Assert.Equal(3L, (long)D.ZiYuans[0]);
         Assert.Contains("txt_ziYuan_perfab(Clone): +3", Play.Screen());
+        // 对外的产资源接口：飘字出在场景里的资源板上
+        C_pan_ZiYuan.toProduceZiYuan(1, 5);
+        Assert.Equal(5L, (long)D.ZiYuans[1]);
+        Assert.Contains("txt_ziYuan_perfab(Clone): +5", Play.Screen());
         Program.Run("click TopBtn_ziYuan");
         Assert.Contains("面包坊生产间隔：1秒|钢铁厂生产间隔：4秒", Play.Screen());
         Assert.DoesNotContain("建造所需", Play.Screen());
@@ -231,8 +235,9 @@ public class PanelTests
         Assert.Contains("txt_ShengQi_Info: <color=#9400D3>金币获得量+7%</color>", Play.Screen());
         // 等级上限 999999
         D.XingYunCao = cost;
-        D.ShengQis[0].LV = 999998;
+        D.ShengQis[0].LV = 999999;
         Assert.Contains("Tips:该圣器等级已达上限！", Said("call C_ShengQi.click_LvUp"));
+        D.ShengQis[0].LV = 999998;
         C_ShengQi.UpLvEffect_ShengQi(0, 5);
         Assert.Equal(999999, D.ShengQis[0].LV);
     }
