@@ -48,7 +48,7 @@ public class C_Win : MonoBehaviour
 	private void firstSet(){
 		// Assumes theBreakBoss_sprite holds at least 64 sprites; fewer throws IndexOutOfRange.
 		for(int i=0; i<64; i++){
-			Image aNew = Instantiate(theBreakBoss_image_perfab) as Image;
+			Image aNew = Instantiate(theBreakBoss_image_perfab);
 			aNew.transform.SetParent(img_background.transform);
 			aNew.GetComponent<Image>().overrideSprite = theBreakBoss_sprite[i];
 			

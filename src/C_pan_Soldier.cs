@@ -40,7 +40,7 @@ public class C_pan_Soldier : MonoBehaviour
 			// affordability colours follow gold changes live. The list is scrolled to keep the
 			// selected row in view. Rows are 160 units apart, matching the content height set in
 			// addSoldier.
-			Content_showSoldier.GetComponent<RectTransform>().anchoredPosition = new Vector2(-320f, (float)(280 + theSelectSoldierNum * 160));
+			Content_showSoldier.GetComponent<RectTransform>().anchoredPosition = new Vector2(-320f, 280 + theSelectSoldierNum * 160);
 		}
 	}
 
@@ -69,7 +69,7 @@ public class C_pan_Soldier : MonoBehaviour
 		// showSoldierDate reads the same index.
 		C_Server.toAttack(C_Date.Instance.Soldiers.Count - 1);
 		C_pan_Soldier.showSoldierDate(C_Date.Instance.Soldiers.Count - 1);
-		Content_showSoldier.GetComponent<RectTransform>().sizeDelta = new Vector2(640f, (float)(560 + (C_Date.Instance.Soldiers.Count - 1) * 160));
+		Content_showSoldier.GetComponent<RectTransform>().sizeDelta = new Vector2(640f, 560 + (C_Date.Instance.Soldiers.Count - 1) * 160);
 		C_SpellSkill.toCheckSkill_start(C_Date.Instance.Soldiers.Count - 1);
 	}
 
@@ -112,7 +112,7 @@ public class C_pan_Soldier : MonoBehaviour
 			theSelectSoldierNum = C_pan_Soldier.getTheSoldierNum(xGB);
 			C_pan_Soldier.show_SoldierInfo(theSelectSoldierNum);
 			ScrollView_soldierInfo.gameObject.SetActive(true);
-			Content_showSoldier.GetComponent<RectTransform>().anchoredPosition = new Vector2(-320f, (float)(280 + theSelectSoldierNum * 160));
+			Content_showSoldier.GetComponent<RectTransform>().anchoredPosition = new Vector2(-320f, 280 + theSelectSoldierNum * 160);
 			return;
 		}
 		ScrollView_soldierInfo.gameObject.SetActive(false);
@@ -518,12 +518,12 @@ public class C_pan_Soldier : MonoBehaviour
 		{
 			// Each upgrade of either stat raises both resource costs by 6.5%, truncated, but by at
 			// least 1, so small costs still climb: 10 becomes 11, 200 becomes 213.
-			long num = (long)((double)baseSoldierClass.costZiYuan_AddATK * 0.065);
+			long num = (long)(baseSoldierClass.costZiYuan_AddATK * 0.065);
 			if (num <= 0L)
 			{
 				num = 1L;
 			}
-			long num2 = (long)((double)baseSoldierClass.costZiYuan_costAttCD * 0.065);
+			long num2 = (long)(baseSoldierClass.costZiYuan_costAttCD * 0.065);
 			if (num2 <= 0L)
 			{
 				num2 = 1L;
@@ -539,8 +539,8 @@ public class C_pan_Soldier : MonoBehaviour
 		// level-50 and level-100 doubling applies to the gain before this bonus.
 		if (baseSoldierClass.AddATK_LV % 5 == 0)
 		{
-			baseSoldierClass.AddHowATK += (long)((double)baseSoldierClass.AddHowATK * 0.5);
-			if ((long)((double)baseSoldierClass.AddHowATK * 0.5) <= 0L)
+			baseSoldierClass.AddHowATK += (long)(baseSoldierClass.AddHowATK * 0.5);
+			if ((long)(baseSoldierClass.AddHowATK * 0.5) <= 0L)
 			{
 				baseSoldierClass.AddHowATK += 1L;
 			}
@@ -618,12 +618,12 @@ public class C_pan_Soldier : MonoBehaviour
 		C_pan_Soldier.UpLvAddCost(x);
 		if (baseSoldierClass.ziYuan < 6)
 		{
-			long num = (long)((double)baseSoldierClass.costZiYuan_AddATK * 0.065);
+			long num = (long)(baseSoldierClass.costZiYuan_AddATK * 0.065);
 			if (num <= 0L)
 			{
 				num = 1L;
 			}
-			long num2 = (long)((double)baseSoldierClass.costZiYuan_costAttCD * 0.065);
+			long num2 = (long)(baseSoldierClass.costZiYuan_costAttCD * 0.065);
 			if (num2 <= 0L)
 			{
 				num2 = 1L;
@@ -643,13 +643,13 @@ public class C_pan_Soldier : MonoBehaviour
 		// overflows for inputs above about 214748, which attack intervals are not expected to
 		// reach.
 		int num = (int)(anum * 10000.0);
-		return (double)num * 0.0001;
+		return num * 0.0001;
 	}
 
 	private static void UpLvAddCost(int x)
 	{
 		BaseSoldierClass baseSoldierClass = C_Date.Instance.Soldiers[x];
-		long num = (long)((double)baseSoldierClass.costGold_AddATK * 0.15);
+		long num = (long)(baseSoldierClass.costGold_AddATK * 0.15);
 		// Cost grows 15% per upgrade, truncated: 1000 becomes 1150, then 1322. A cost under 7 gets
 		// a zero increment and never grows. The >= 0 check catches a wrapped sum.
 		if (baseSoldierClass.costGold_AddATK + num < 9000000000000000000L && baseSoldierClass.costGold_AddATK + num >= 0L)
@@ -660,7 +660,7 @@ public class C_pan_Soldier : MonoBehaviour
 		{
 			baseSoldierClass.costGold_AddATK = 9000000000000000000L;
 		}
-		long num2 = (long)((double)baseSoldierClass.costGold_costAttCD * 0.15);
+		long num2 = (long)(baseSoldierClass.costGold_costAttCD * 0.15);
 		if (baseSoldierClass.costGold_costAttCD + num2 < 9000000000000000000L && baseSoldierClass.costGold_costAttCD + num2 >= 0L)
 		{
 			baseSoldierClass.costGold_costAttCD += num2;

@@ -19,7 +19,7 @@ public class Skill_DingTouChui_Class : BaseSkillClass
 		{
 			if (!ifNewSkill)
 			{
-				long damage = (long)((float)who.ATK * C_Date.Instance.Skill_CanShu);
+				long damage = (long)(who.ATK * C_Date.Instance.Skill_CanShu);
 				// Integer division steps the multiplier: LV 69 gives x1, LV 70 gives x2, LV 140
 				// gives x3.
 				damage *= 1 + who.LV / 70;
@@ -40,7 +40,7 @@ public class Skill_DingTouChui_Class : BaseSkillClass
 			}
 			else if (who.Skills[3].SkillName == "钉头锤")
 			{
-				long damage = (long)((float)who.ATK * C_Date.Instance.Skill_CanShu);
+				long damage = (long)(who.ATK * C_Date.Instance.Skill_CanShu);
 				damage *= 1 + who.LV / 70;
 				C_Client.change_Both(damage, where);
 				C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("钉头锤:") + "<color=#ff0000>" + damage + "</color>");

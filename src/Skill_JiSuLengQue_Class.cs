@@ -39,6 +39,6 @@ public class Skill_JiSuLengQue_Class : BaseSkillClass
 	/// </summary>
 	private static double theFourLittleNum(double anum)
 	{
-		return (double)(int)(anum * 10000.0) * 0.0001;
+		return (int)(anum * 10000.0) * 0.0001;
 	}
 }

@@ -28,6 +28,6 @@ public class Skill_JiSu_Class : BaseSkillClass
 	/// </summary>
 	private static double theFourLittleNum(double anum)
 	{
-		return (double)(int)(anum * 10000.0) * 0.0001;
+		return (int)(anum * 10000.0) * 0.0001;
 	}
 }

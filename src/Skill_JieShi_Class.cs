@@ -17,7 +17,7 @@ public class Skill_JieShi_Class : BaseSkillClass
 			{
 				if (C_Date.Instance.Soldiers[i].Name == "熔岩魔像")
 				{
-					damage = (long)((float)C_Date.Instance.Soldiers[i].ATK * C_Date.Instance.Skill_CanShu);
+					damage = (long)(C_Date.Instance.Soldiers[i].ATK * C_Date.Instance.Skill_CanShu);
 					break;
 				}
 			}

@@ -17,14 +17,14 @@ public class Skill_JinJi_Class : BaseSkillClass
 		{
 			if (!ifNewSkill)
 			{
-				long gold = (long)who.ATK;
+				long gold = who.ATK;
 				C_Client.add_Gold(gold);
 				C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("金鸡:金币+") + gold);
 				Skill_JinJi_Class.SkillEffect(who, where, false);
 			}
 			else if (who.Skills[3].SkillName == "金鸡")
 			{
-				long gold = (long)who.ATK;
+				long gold = who.ATK;
 				C_Client.add_Gold(gold);
 				C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("金鸡:金币+") + gold);
 				Skill_JinJi_Class.SkillEffect(who, where, true);

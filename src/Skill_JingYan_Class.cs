@@ -14,7 +14,7 @@ public class Skill_JingYan_Class : BaseSkillClass
 		{
 			// LV 10 and AddATK_LV 6 give 1 + 60/30 = 3 attack.
 			int bonus = 1 + who.LV * who.AddATK_LV / 30;
-			C_pan_Soldier.public_addATK(where, (long)bonus);
+			C_pan_Soldier.public_addATK(where, bonus);
 			Skill_JingYan_Class.SkillEffect(who, where);
 			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("经验:攻击力+") + bonus);
 			if (100 + UnityEngine.Random.Range(0, 100) < 100f * C_Date.Instance.GaiLv_SpellAgain)
@@ -22,7 +22,7 @@ public class Skill_JingYan_Class : BaseSkillClass
 				Timer.Wait(0.1, delegate
 				{
 					C_Client.show_SkillTxt(where, "再次施法！");
-					C_pan_Soldier.public_addATK(where, (long)bonus);
+					C_pan_Soldier.public_addATK(where, bonus);
 					C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("经验:攻击力+") + bonus);
 				});
 			}

@@ -18,7 +18,7 @@ public class Skill_LiXi_Class : BaseSkillClass
 				long gold = (long)((double)C_Date.Instance.Gold * rate);
 				// Payout is capped at ATK*500; with gold 1,000,000 at 0.03 the 30000 is cut to
 				// 20000 when ATK is 40.
-				long cap = (long)who.ATK * 500L;
+				long cap = who.ATK * 500L;
 				// A product that overflowed to negative, or an oversized one, is clamped to 9e18.
 				if (cap > 9000000000000000000L || cap < 0L)
 				{
@@ -46,7 +46,7 @@ public class Skill_LiXi_Class : BaseSkillClass
 			{
 				double rate = 0.03 + 0.01 * (who.LV / 50);
 				long gold = (long)((double)C_Date.Instance.Gold * rate);
-				long cap = (long)who.ATK * 500L;
+				long cap = who.ATK * 500L;
 				if (cap > 9000000000000000000L || cap < 0L)
 				{
 					cap = 9000000000000000000L;

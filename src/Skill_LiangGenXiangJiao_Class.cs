@@ -12,14 +12,14 @@ public class Skill_LiangGenXiangJiao_Class : BaseSkillClass
 		if (UnityEngine.Random.Range(1, 100 + 1) <= (int)(20f * C_Date.Instance.GaiLv_CanShu))
 		{
 			// AddATK_LV 5 gives 250 damage when Skill_CanShu is 1.
-			long damage = (long)((float)(who.AddATK_LV * who.AddATK_LV * 10) * C_Date.Instance.Skill_CanShu);
+			long damage = (long)(who.AddATK_LV * who.AddATK_LV * 10 * C_Date.Instance.Skill_CanShu);
 			C_Client.change_Both(damage, where);
 			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("香蕉1:") + "<color=#ff0000>" + damage + "</color>");
 		}
 		// Independent of the throw; both can happen on one attack.
 		if (UnityEngine.Random.Range(1, 100 + 1) <= (int)(15f * C_Date.Instance.GaiLv_CanShu))
 		{
-			long bonus = (long)(who.AddATK_LV * who.AddATK_LV);
+			long bonus = who.AddATK_LV * who.AddATK_LV;
 			C_pan_Soldier.public_addATK(where, bonus);
 			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("香蕉2:攻击力+") + bonus);
 		}

@@ -11,7 +11,7 @@ public class Skill_LueDuo_Class : BaseSkillClass
 	{
 		if (UnityEngine.Random.Range(1, 100 + 1) <= (int)(10f * C_Date.Instance.GaiLv_CanShu))
 		{
-			long gold = (long)((double)who.ATK * 0.3);
+			long gold = (long)(who.ATK * 0.3);
 			if (gold > 9000000000000000000 || gold < 0) gold = 9000000000000000000;
 			if (gold < 1) gold = 1;
 			C_Client.add_Gold(gold);

@@ -10,7 +10,7 @@ public class Skill_PangDa_Class : BaseSkillClass
 	//每次攻击都触发，攻击越慢单次越重，每秒额外伤害恒为攻击力*50%
 	public static void SkillEffect(BaseSoldierClass who, int where)
 	{
-		long damage = (long)((double)who.ATK * (double)who.AttCD * 0.5 * C_Date.Instance.Skill_CanShu);
+		long damage = (long)(who.ATK * (double)who.AttCD * 0.5 * C_Date.Instance.Skill_CanShu);
 		if (damage > 9000000000000000000 || damage < 0) damage = 9000000000000000000;
 		if (damage > 0)
 		{

@@ -27,7 +27,7 @@ public class Skill_QuanNeng_Class : BaseSkillClass
 		}
 		else if (kind == 2)
 		{
-			long add = (long)who.AddHowATK / 2;
+			long add = who.AddHowATK / 2;
 			if (add < 1) add = 1;
 			C_pan_Soldier.public_addATK(where, add);
 			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("全能:攻击力+") + add);
@@ -37,6 +37,6 @@ public class Skill_QuanNeng_Class : BaseSkillClass
 	//保留四位小数
 	private static double theFourLittleNum(double anum)
 	{
-		return (double)(int)(anum * 10000.0) * 0.0001;
+		return (int)(anum * 10000.0) * 0.0001;
 	}
 }

@@ -11,7 +11,7 @@ public class Skill_ShengJieZhiLi_Class : BaseSkillClass
 	{
 		if (UnityEngine.Random.Range(1, 100 + 1) <= (int)(10f * C_Date.Instance.GaiLv_CanShu))
 		{
-			long damage = (long)(((double)who.ATK + (long)C_Date.Instance.ZiYuans[5] * 200.0) * C_Date.Instance.Skill_CanShu);  //5 神圣
+			long damage = (long)((who.ATK + (long)C_Date.Instance.ZiYuans[5] * 200.0) * C_Date.Instance.Skill_CanShu);  //5 神圣
 			if (damage > 9000000000000000000 || damage < 0) damage = 9000000000000000000;
 			C_Client.change_Both(damage, where);
 			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("圣洁之力:") + "<color=#ff0000>" + damage + "</color>");

@@ -11,10 +11,10 @@ public class Skill_YanJian_Class : BaseSkillClass
 	{
 		if (UnityEngine.Random.Range(1, 100 + 1) <= (int)(25f * C_Date.Instance.GaiLv_CanShu))
 		{
-			long damage = (long)((double)who.ATK * 0.4 * C_Date.Instance.Skill_CanShu * (1 + who.LV / 70));
+			long damage = (long)(who.ATK * 0.4 * C_Date.Instance.Skill_CanShu * (1 + who.LV / 70));
 			if (damage > 9000000000000000000 || damage < 0) damage = 9000000000000000000;
 			C_Client.change_Both(damage, where);
-			C_pan_ZiYuan.changeZiYuan(3, (long)who.AddATK_LV);  //3 烈焰
+			C_pan_ZiYuan.changeZiYuan(3, who.AddATK_LV);  //3 烈焰
 			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("炎剑:") + "<color=#ff0000>" + damage + "</color>");
 		}
 	}

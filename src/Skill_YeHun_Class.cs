@@ -11,7 +11,7 @@ public class Skill_YeHun_Class : BaseSkillClass
 	{
 		if (UnityEngine.Random.Range(1, 100 + 1) <= (int)(12f * C_Date.Instance.GaiLv_CanShu))
 		{
-			long damage = (long)((double)who.ATK * (int)who.costAttCD_LV * 0.05 * C_Date.Instance.Skill_CanShu);
+			long damage = (long)((double)who.ATK * who.costAttCD_LV * 0.05 * C_Date.Instance.Skill_CanShu);
 			if (damage > 9000000000000000000 || damage < 0) damage = 9000000000000000000;
 			C_Client.change_Both(damage, where);
 			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("夜魂:") + "<color=#ff0000>" + damage + "</color>");

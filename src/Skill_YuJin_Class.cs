@@ -11,7 +11,7 @@ public class Skill_YuJin_Class : BaseSkillClass
 	{
 		if (UnityEngine.Random.Range(1, 100 + 1) <= (int)(20f * C_Date.Instance.GaiLv_CanShu))
 		{
-			long damage = (long)((double)who.ATK * 0.2 * C_Date.Instance.Skill_CanShu * (1 + who.LV / 70));
+			long damage = (long)(who.ATK * 0.2 * C_Date.Instance.Skill_CanShu * (1 + who.LV / 70));
 			if (damage > 9000000000000000000 || damage < 0) damage = 9000000000000000000;
 			Burn(where, damage, 3);
 		}

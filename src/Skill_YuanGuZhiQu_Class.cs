@@ -10,7 +10,7 @@ public class Skill_YuanGuZhiQu_Class : BaseSkillClass
 	//每次升级攻击力时调用
 	public static void SkillEffect(BaseSoldierClass who, int where)
 	{
-		long add = (long)who.ATK / 100;
+		long add = who.ATK / 100;
 		if (add < 1) add = 1;
 		C_pan_Soldier.public_addATK(where, add);
 		C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("远古之躯:攻击力+") + add);
