@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -60,7 +59,7 @@ public class C_pan_Soldier : MonoBehaviour
 			image.transform.Find("img_pic").GetComponent<Image>().GetComponent<RectTransform>().localPosition = new Vector2(-233f, 14f);
 		}
 		image.transform.Find("img_pic").GetComponent<Image>().overrideSprite = SoldierSprite.whatSoldierSpriteUWant(who.Name);
-		image.transform.Find("txt_name").GetComponent<Text>().text = LanguageUtils.GetTranslation("SoliderName/" + who.Name, Array.Empty<object>());
+		image.transform.Find("txt_name").GetComponent<Text>().text = LanguageUtils.GetTranslation("SoliderName/" + who.Name);
 		image.transform.SetParent(Content_showSoldier.transform);
 		image.GetComponent<RectTransform>().localScale = new Vector2(1f, 1f);
 		C_Date.Instance.Soldier_imgs.Add(image);
@@ -78,26 +77,26 @@ public class C_pan_Soldier : MonoBehaviour
 		Image image = C_Date.Instance.Soldier_imgs[wherex];
 		image.transform.Find("txt_lv_num").GetComponent<Text>().text = C_Date.Instance.Soldiers[wherex].LV.ToString();
 		image.transform.Find("txt_atk_num").GetComponent<Text>().text = string.Format("{0:N0}", C_Date.Instance.Soldiers[wherex].ATK);
-		image.transform.Find("txt_attcd_num").GetComponent<Text>().text = C_Date.Instance.Soldiers[wherex].AttCD.ToString() + LanguageUtils.GetTranslation("秒", Array.Empty<object>());
+		image.transform.Find("txt_attcd_num").GetComponent<Text>().text = C_Date.Instance.Soldiers[wherex].AttCD.ToString() + LanguageUtils.GetTranslation("秒");
 		BaseSoldierClass baseSoldierClass = C_Date.Instance.Soldiers[wherex];
 		string text = "";
 		// Only skills at or below the current level are listed on the row. The detail panel lists
 		// locked ones as well, with their unlock level.
 		if (baseSoldierClass.Skills[0] != null && baseSoldierClass.LV >= baseSoldierClass.Skills[0].UnlockLV)
 		{
-			text = text + "[" + LanguageUtils.GetTranslation("SkillName/" + baseSoldierClass.Skills[0].SkillName, Array.Empty<object>()) + "]";
+			text = text + "[" + LanguageUtils.GetTranslation("SkillName/" + baseSoldierClass.Skills[0].SkillName) + "]";
 		}
 		if (baseSoldierClass.Skills[1] != null && baseSoldierClass.LV >= baseSoldierClass.Skills[1].UnlockLV)
 		{
-			text = text + "[" + LanguageUtils.GetTranslation("SkillName/" + baseSoldierClass.Skills[1].SkillName, Array.Empty<object>()) + "]";
+			text = text + "[" + LanguageUtils.GetTranslation("SkillName/" + baseSoldierClass.Skills[1].SkillName) + "]";
 		}
 		if (baseSoldierClass.Skills[2] != null && baseSoldierClass.LV >= baseSoldierClass.Skills[2].UnlockLV)
 		{
-			text = text + "[" + LanguageUtils.GetTranslation("SkillName/" + baseSoldierClass.Skills[2].SkillName, Array.Empty<object>()) + "]";
+			text = text + "[" + LanguageUtils.GetTranslation("SkillName/" + baseSoldierClass.Skills[2].SkillName) + "]";
 		}
 		if (baseSoldierClass.Skills[3] != null && baseSoldierClass.LV >= baseSoldierClass.Skills[3].UnlockLV)
 		{
-			text = text + "[" + LanguageUtils.GetTranslation("SkillName/" + baseSoldierClass.Skills[3].SkillName, Array.Empty<object>()) + "]";
+			text = text + "[" + LanguageUtils.GetTranslation("SkillName/" + baseSoldierClass.Skills[3].SkillName) + "]";
 		}
 		image.transform.Find("txt_skills").GetComponent<Text>().text = text;
 	}
@@ -135,9 +134,9 @@ public class C_pan_Soldier : MonoBehaviour
 	{
 		BaseSoldierClass baseSoldierClass = C_Date.Instance.Soldiers[x];
 		C_JinHua.theSelectSoldier = C_pan_Soldier.getTheSoldierNumInAllSoldier(baseSoldierClass.Name);
-		info_txts[0].text = LanguageUtils.GetTranslation("SoliderDesc/" + baseSoldierClass.Description, Array.Empty<object>());
-		info_txts[1].text = LanguageUtils.GetTranslation("升级攻击力 等级", Array.Empty<object>()) + " " + baseSoldierClass.AddATK_LV.ToString();
-		info_txts[2].text = LanguageUtils.GetTranslation("攻击力", Array.Empty<object>()) + " + " + baseSoldierClass.AddHowATK.ToString();
+		info_txts[0].text = LanguageUtils.GetTranslation("SoliderDesc/" + baseSoldierClass.Description);
+		info_txts[1].text = LanguageUtils.GetTranslation("升级攻击力 等级") + " " + baseSoldierClass.AddATK_LV.ToString();
+		info_txts[2].text = LanguageUtils.GetTranslation("攻击力") + " + " + baseSoldierClass.AddHowATK.ToString();
 		info_txts[3].text = string.Format("{0:0,0}", baseSoldierClass.costGold_AddATK);
 		if ((long)C_Date.Instance.Gold < baseSoldierClass.costGold_AddATK)
 		{
@@ -147,8 +146,8 @@ public class C_pan_Soldier : MonoBehaviour
 		{
 			info_txts[3].GetComponent<Text>().color = Color.black;
 		}
-		info_txts[5].text = LanguageUtils.GetTranslation("升级攻击速度 等级", Array.Empty<object>()) + " " + baseSoldierClass.costAttCD_LV.ToString();
-		info_txts[6].text = LanguageUtils.GetTranslation("攻击间隔", Array.Empty<object>()) + " -" + C_pan_Soldier.theFourLittleNum((double)baseSoldierClass.AttCD * 0.01).ToString() + LanguageUtils.GetTranslation("秒", Array.Empty<object>());
+		info_txts[5].text = LanguageUtils.GetTranslation("升级攻击速度 等级") + " " + baseSoldierClass.costAttCD_LV.ToString();
+		info_txts[6].text = LanguageUtils.GetTranslation("攻击间隔") + " -" + C_pan_Soldier.theFourLittleNum((double)baseSoldierClass.AttCD * 0.01).ToString() + LanguageUtils.GetTranslation("秒");
 		info_txts[7].text = string.Format("{0:0,0}", baseSoldierClass.costGold_costAttCD);
 		if ((long)C_Date.Instance.Gold < baseSoldierClass.costGold_costAttCD)
 		{
@@ -193,42 +192,42 @@ public class C_pan_Soldier : MonoBehaviour
 		string text = "";
 		if (baseSoldierClass.Skills[0] != null)
 		{
-			text = "[" + LanguageUtils.GetTranslation("SkillName/" + baseSoldierClass.Skills[0].SkillName, Array.Empty<object>()) + "]";
+			text = "[" + LanguageUtils.GetTranslation("SkillName/" + baseSoldierClass.Skills[0].SkillName) + "]";
 			if (baseSoldierClass.LV < baseSoldierClass.Skills[0].UnlockLV)
 			{
-				text = text + "(<color=#A0522D>" + LanguageUtils.GetTranslation("等级", Array.Empty<object>()) + baseSoldierClass.Skills[0].UnlockLV.ToString() + LanguageUtils.GetTranslation("解锁", Array.Empty<object>()) + "</color>)";
+				text = text + "(<color=#A0522D>" + LanguageUtils.GetTranslation("等级") + baseSoldierClass.Skills[0].UnlockLV.ToString() + LanguageUtils.GetTranslation("解锁") + "</color>)";
 			}
-			text = text + "\n" + LanguageUtils.GetTranslation("SkillDesc/" + baseSoldierClass.Skills[0].SkillDescription, Array.Empty<object>());
+			text = text + "\n" + LanguageUtils.GetTranslation("SkillDesc/" + baseSoldierClass.Skills[0].SkillDescription);
 		}
 		if (baseSoldierClass.Skills[1] != null)
 		{
 			text += "\n\n";
-			text = text + "[" + LanguageUtils.GetTranslation("SkillName/" + baseSoldierClass.Skills[1].SkillName, Array.Empty<object>()) + "]";
+			text = text + "[" + LanguageUtils.GetTranslation("SkillName/" + baseSoldierClass.Skills[1].SkillName) + "]";
 			if (baseSoldierClass.LV < baseSoldierClass.Skills[1].UnlockLV)
 			{
-				text = text + "(<color=#A0522D>" + LanguageUtils.GetTranslation("等级", Array.Empty<object>()) + baseSoldierClass.Skills[1].UnlockLV.ToString() + LanguageUtils.GetTranslation("解锁", Array.Empty<object>()) + "</color>)";
+				text = text + "(<color=#A0522D>" + LanguageUtils.GetTranslation("等级") + baseSoldierClass.Skills[1].UnlockLV.ToString() + LanguageUtils.GetTranslation("解锁") + "</color>)";
 			}
-			text = text + "\n" + LanguageUtils.GetTranslation("SkillDesc/" + baseSoldierClass.Skills[1].SkillDescription, Array.Empty<object>());
+			text = text + "\n" + LanguageUtils.GetTranslation("SkillDesc/" + baseSoldierClass.Skills[1].SkillDescription);
 		}
 		if (baseSoldierClass.Skills[2] != null)
 		{
 			text += "\n\n";
-			text = text + "[" + LanguageUtils.GetTranslation("SkillName/" + baseSoldierClass.Skills[2].SkillName, Array.Empty<object>()) + "]";
+			text = text + "[" + LanguageUtils.GetTranslation("SkillName/" + baseSoldierClass.Skills[2].SkillName) + "]";
 			if (baseSoldierClass.LV < baseSoldierClass.Skills[2].UnlockLV)
 			{
-				text = text + "(<color=#A0522D>" + LanguageUtils.GetTranslation("等级", Array.Empty<object>()) + baseSoldierClass.Skills[2].UnlockLV.ToString() + LanguageUtils.GetTranslation("解锁", Array.Empty<object>()) + "</color>)";
+				text = text + "(<color=#A0522D>" + LanguageUtils.GetTranslation("等级") + baseSoldierClass.Skills[2].UnlockLV.ToString() + LanguageUtils.GetTranslation("解锁") + "</color>)";
 			}
-			text = text + "\n" + LanguageUtils.GetTranslation("SkillDesc/" + baseSoldierClass.Skills[2].SkillDescription, Array.Empty<object>());
+			text = text + "\n" + LanguageUtils.GetTranslation("SkillDesc/" + baseSoldierClass.Skills[2].SkillDescription);
 		}
 		if (baseSoldierClass.Skills[3] != null)
 		{
 			text += "\n\n";
-			text = text + "[" + LanguageUtils.GetTranslation("SkillName/" + baseSoldierClass.Skills[3].SkillName, Array.Empty<object>()) + "]";
+			text = text + "[" + LanguageUtils.GetTranslation("SkillName/" + baseSoldierClass.Skills[3].SkillName) + "]";
 			if (baseSoldierClass.LV < baseSoldierClass.Skills[3].UnlockLV)
 			{
-				text = text + "(<color=#A0522D>" + LanguageUtils.GetTranslation("等级", Array.Empty<object>()) + baseSoldierClass.Skills[3].UnlockLV.ToString() + LanguageUtils.GetTranslation("解锁", Array.Empty<object>()) + "</color>)";
+				text = text + "(<color=#A0522D>" + LanguageUtils.GetTranslation("等级") + baseSoldierClass.Skills[3].UnlockLV.ToString() + LanguageUtils.GetTranslation("解锁") + "</color>)";
 			}
-			text = text + "\n" + LanguageUtils.GetTranslation("SkillDesc/" + baseSoldierClass.Skills[3].SkillDescription, Array.Empty<object>());
+			text = text + "\n" + LanguageUtils.GetTranslation("SkillDesc/" + baseSoldierClass.Skills[3].SkillDescription);
 		}
 		info_txts[9].text = text;
 	}
@@ -244,7 +243,7 @@ public class C_pan_Soldier : MonoBehaviour
 		int result = -1;
 		for (int i = 0; i < C_Date.Instance.Soldiers.Count; i++)
 		{
-			if (text.Equals(LanguageUtils.GetTranslation("SoliderName/" + C_Date.Instance.Soldiers[i].Name, Array.Empty<object>())))
+			if (text.Equals(LanguageUtils.GetTranslation("SoliderName/" + C_Date.Instance.Soldiers[i].Name)))
 			{
 				result = i;
 				break;
@@ -462,7 +461,7 @@ public class C_pan_Soldier : MonoBehaviour
 		// limit undetected.
 		if (baseSoldierClass.ATK >= 9000000000000000000L)
 		{
-			C_Client.show_littleNews("攻击力已达极限，不能再升级！", Array.Empty<object>());
+			C_Client.show_littleNews("攻击力已达极限，不能再升级！");
 			return false;
 		}
 		// ZiYuans is indexed by ziYuan before the ziYuan < 6 check below, so a soldier with ziYuan
@@ -479,7 +478,7 @@ public class C_pan_Soldier : MonoBehaviour
 				text += C_pan_Soldier.returnTheZiYuanName(baseSoldierClass.ziYuan);
 			}
 			text += "不足。";
-			C_Client.show_littleNews(text, Array.Empty<object>());
+			C_Client.show_littleNews(text);
 			return false;
 		}
 		C_Client.cost_Gold(baseSoldierClass.costGold_AddATK);
@@ -570,7 +569,7 @@ public class C_pan_Soldier : MonoBehaviour
 		// be clamped back anyway.
 		if (baseSoldierClass.AttCD <= 0.02)
 		{
-			C_Client.show_littleNews("攻击速度已达极限，不能再升级！", Array.Empty<object>());
+			C_Client.show_littleNews("攻击速度已达极限，不能再升级！");
 			return false;
 		}
 		if ((long)C_Date.Instance.Gold < baseSoldierClass.costGold_costAttCD || (long)C_Date.Instance.ZiYuans[baseSoldierClass.ziYuan] < baseSoldierClass.costZiYuan_costAttCD)
@@ -585,7 +584,7 @@ public class C_pan_Soldier : MonoBehaviour
 				text += C_pan_Soldier.returnTheZiYuanName(baseSoldierClass.ziYuan);
 			}
 			text += "不足。";
-			C_Client.show_littleNews(text, Array.Empty<object>());
+			C_Client.show_littleNews(text);
 			return false;
 		}
 		C_Client.cost_Gold(baseSoldierClass.costGold_costAttCD);

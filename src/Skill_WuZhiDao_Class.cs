@@ -1,4 +1,3 @@
-using System;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 
@@ -23,6 +22,6 @@ public class Skill_WuZhiDao_Class : BaseSkillClass
         {
             C_Date.Instance.CDMin_CanShu = 0.3f;
         }
-        C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("所有佣兵的技能冷却时间降低2%", Array.Empty<object>()));
+        C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("所有佣兵的技能冷却时间降低2%"));
     }
 }

@@ -1,4 +1,3 @@
-using System;
 
 public class Skill_YiDongSheJi_Class : BaseSkillClass
 {
@@ -18,7 +17,7 @@ public class Skill_YiDongSheJi_Class : BaseSkillClass
             if (!ifNewSkill)
             {
                 C_Server.oneAttack(where);
-                C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("移动射击", Array.Empty<object>()));
+                C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("移动射击"));
                 // The next tick is scheduled before the extra-cast roll, so the timer chain keeps
                 // running whether or not the roll succeeds.
                 Skill_YiDongSheJi_Class.SkillEffect(who, where, false);
@@ -29,7 +28,7 @@ public class Skill_YiDongSheJi_Class : BaseSkillClass
                     {
                         C_Client.show_SkillTxt(where, "再次施法！");
                         C_Server.oneAttack(where);
-                        C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("移动射击", Array.Empty<object>()));
+                        C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("移动射击"));
                     });
                     return;
                 }
@@ -37,7 +36,7 @@ public class Skill_YiDongSheJi_Class : BaseSkillClass
             else if (who.Skills[3].SkillName == "移动射击")
             {
                 C_Server.oneAttack(where);
-                C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("移动射击", Array.Empty<object>()));
+                C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("移动射击"));
                 Skill_YiDongSheJi_Class.SkillEffect(who, where, true);
                 if (100 + UnityEngine.Random.Range(0, 100) < 100f * (float)C_Date.Instance.GaiLv_SpellAgain)
                 {
@@ -45,7 +44,7 @@ public class Skill_YiDongSheJi_Class : BaseSkillClass
                     {
                         C_Client.show_SkillTxt(where, "再次施法！");
                         C_Server.oneAttack(where);
-                        C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("移动射击", Array.Empty<object>()));
+                        C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("移动射击"));
                     });
                     return;
                 }
