@@ -247,7 +247,7 @@ public class GameDataManager : Singleton<GameDataManager>
     
     public async Task<IApiRpc> SaveCloudData()
     {
-        this.cloudData.auth_token = PlayerPrefs.GetString("nakama.session");
+        this.cloudData.auth_token = PlayerPrefs.GetString(NakamaManager.SessionPrefName);
         string json = JsonUtility.ToJson(this.cloudData);
         return await NakamaManager.Instance.RpcAsync(Singleton<GameDataManager>.Instance.gameName + ".save_cloud", json);
     }

@@ -62,7 +62,7 @@ public class NotificationsManager : Singleton<NotificationsManager>
             // another device signed in.
             case 404:
             {
-                var session = PlayerPrefs.GetString("nakama.login_session");
+                var session = PlayerPrefs.GetString(NakamaManager.LoginSessionPrefName);
                 if (!notification.Subject.Equals(session))
                 {
                     Debug.Log($"已在其它设备登录:{session}\n{notification.Subject}");
