@@ -517,18 +517,18 @@ public class C_pan_Soldier : MonoBehaviour
 		{
 			// Each upgrade of either stat raises both resource costs by 6.5%, truncated, but by at
 			// least 1, so small costs still climb: 10 becomes 11, 200 becomes 213.
-			long num = (long)(baseSoldierClass.costZiYuan_AddATK * 0.065);
-			if (num <= 0L)
+			long addCostZiYuan_AddATK = (long)(baseSoldierClass.costZiYuan_AddATK * 0.065);
+			if (addCostZiYuan_AddATK <= 0L)
 			{
-				num = 1L;
+				addCostZiYuan_AddATK = 1L;
 			}
-			long num2 = (long)(baseSoldierClass.costZiYuan_costAttCD * 0.065);
-			if (num2 <= 0L)
+			long addCostZiYuan_costAttCD = (long)(baseSoldierClass.costZiYuan_costAttCD * 0.065);
+			if (addCostZiYuan_costAttCD <= 0L)
 			{
-				num2 = 1L;
+				addCostZiYuan_costAttCD = 1L;
 			}
-			baseSoldierClass.costZiYuan_AddATK += num;
-			baseSoldierClass.costZiYuan_costAttCD += num2;
+			baseSoldierClass.costZiYuan_AddATK += addCostZiYuan_AddATK;
+			baseSoldierClass.costZiYuan_costAttCD += addCostZiYuan_costAttCD;
 		}
 		C_SpellSkill.toCheckSkill_ATKLvUp(x);
 		C_SpellSkill.toCheckSkill_ATKLvUp_common(x);
@@ -617,18 +617,18 @@ public class C_pan_Soldier : MonoBehaviour
 		C_pan_Soldier.UpLvAddCost(x);
 		if (baseSoldierClass.ziYuan < 6)
 		{
-			long num = (long)(baseSoldierClass.costZiYuan_AddATK * 0.065);
-			if (num <= 0L)
+			long addCostZiYuan_AddATK = (long)(baseSoldierClass.costZiYuan_AddATK * 0.065);
+			if (addCostZiYuan_AddATK <= 0L)
 			{
-				num = 1L;
+				addCostZiYuan_AddATK = 1L;
 			}
-			long num2 = (long)(baseSoldierClass.costZiYuan_costAttCD * 0.065);
-			if (num2 <= 0L)
+			long addCostZiYuan_costAttCD = (long)(baseSoldierClass.costZiYuan_costAttCD * 0.065);
+			if (addCostZiYuan_costAttCD <= 0L)
 			{
-				num2 = 1L;
+				addCostZiYuan_costAttCD = 1L;
 			}
-			baseSoldierClass.costZiYuan_AddATK += num;
-			baseSoldierClass.costZiYuan_costAttCD += num2;
+			baseSoldierClass.costZiYuan_AddATK += addCostZiYuan_AddATK;
+			baseSoldierClass.costZiYuan_costAttCD += addCostZiYuan_costAttCD;
 		}
 		C_SpellSkill.toCheckSkill_AttCDLvUp(x);
 		C_SpellSkill.toCheckSkill_AttCDLvUp_common(x);
@@ -648,21 +648,21 @@ public class C_pan_Soldier : MonoBehaviour
 	private static void UpLvAddCost(int x)
 	{
 		BaseSoldierClass baseSoldierClass = C_Date.Instance.Soldiers[x];
-		long num = (long)(baseSoldierClass.costGold_AddATK * 0.15);
+		long addCostGold_AddATK = (long)(baseSoldierClass.costGold_AddATK * 0.15);
 		// Cost grows 15% per upgrade, truncated: 1000 becomes 1150, then 1322. A cost under 7 gets
 		// a zero increment and never grows. The >= 0 check catches a wrapped sum.
-		if (baseSoldierClass.costGold_AddATK + num < 9000000000000000000L && baseSoldierClass.costGold_AddATK + num >= 0L)
+		if (baseSoldierClass.costGold_AddATK + addCostGold_AddATK < 9000000000000000000L && baseSoldierClass.costGold_AddATK + addCostGold_AddATK >= 0L)
 		{
-			baseSoldierClass.costGold_AddATK += num;
+			baseSoldierClass.costGold_AddATK += addCostGold_AddATK;
 		}
 		else
 		{
 			baseSoldierClass.costGold_AddATK = 9000000000000000000L;
 		}
-		long num2 = (long)(baseSoldierClass.costGold_costAttCD * 0.15);
-		if (baseSoldierClass.costGold_costAttCD + num2 < 9000000000000000000L && baseSoldierClass.costGold_costAttCD + num2 >= 0L)
+		long addCostGold_costAttCD = (long)(baseSoldierClass.costGold_costAttCD * 0.15);
+		if (baseSoldierClass.costGold_costAttCD + addCostGold_costAttCD < 9000000000000000000L && baseSoldierClass.costGold_costAttCD + addCostGold_costAttCD >= 0L)
 		{
-			baseSoldierClass.costGold_costAttCD += num2;
+			baseSoldierClass.costGold_costAttCD += addCostGold_costAttCD;
 			return;
 		}
 		baseSoldierClass.costGold_costAttCD = 9000000000000000000L;
